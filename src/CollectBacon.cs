@@ -1,0 +1,182 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+namespace FarmMerge
+{
+    /// <summary>
+    /// Tracks the bacon items that can be collected and points the guide arrow at the nearest one
+    /// that is free. The static ativeCollect is only set once an Update has run without an
+    /// exception.
+    /// </summary>
+    public class CollectBacon : MonoBehaviour
+    {
+        public static bool ativeCollect;
+        public static CollectBacon Instance;
+        public GameManager gm;
+        [HideInInspector] public List<GameObject> baconObject = new List<GameObject>();
+
+        private Transform player;
+        [SerializeField] private GameObject arrowMilk;
+        private int stopArrowMilk;
+        private int numberBacon;
+        private bool stopCountable;
+
+        #region unity methods
+
+        void Awake()
+        {
+            // This setup only runs if a CollectBacon instance has already updated, so on the first
+            // scene load the singleton is not assigned here.
+            if (ativeCollect)
+            {
+                if (Instance == null)
+                {
+                    Instance = this;
+                }
+                else
+                {
+                    Destroy(gameObject);
+                }
+
+                baconObject.RemoveAll(item => item == null);
+
+                if (!PlayerPrefs.HasKey("CollectBacon"))
+                {
+                    // Both branches store the same count. The key always ends up holding the
+                    // current number of live entries.
+                    PlayerPrefs.SetInt("CollectBacon", baconObject.Count);
+                }
+                else
+                {
+
+                    PlayerPrefs.SetInt("CollectBacon", baconObject.Count);
+
+                }
+
+            }
+
+        }
+
+        private void Update()
+        {
+            // Any exception, such as gm.player not being set yet or a destroyed item, silently
+            // skips the rest of this frame.
+            try
+            {
+                player = gm.player.transform;
+                CheckList();
+                LerpMilk();
+                ativeCollect = true;
+
+                foreach (GameObject bacon in baconObject)
+                {
+                    // Items stop falling only while stopArrowMilk is 1. Since this field is never
+                    // assigned in this class, it stays 0 and every item keeps falling.
+                    bacon.GetComponent<TapToMerge>().fall = stopArrowMilk != 1;
+                }
+              
+            }
+            catch
+            {
+
+            }
+        }
+
+        private void LerpMilk()
+        {
+            GameObject closesMilk = null;
+            float closestDistance = Mathf.Infinity;
+            foreach (GameObject milk in baconObject)
+            {
+                // Items that already carry a LerpMilk or LerpBacon, or that are being held, are
+                // not counted as candidates for the nearest item.
+                if (!milk.GetComponent<LerpMilk>() && !milk.GetComponent<LerpBacon>() && !milk.GetComponent<TapToMerge>().active)
+                {
+                    float distance = Vector3.Distance(player.transform.position, milk.transform.position);
+                    if (distance < closestDistance)
+                    {
+                        closestDistance = distance;
+                        closesMilk = milk;
+                    }
+                }
+            }
+            // The arrow is only retargeted while the milk arrow is hidden and the milk collector
+            // is not yet active.
+            if (closesMilk != null && !arrowMilk.gameObject.activeSelf && !closesMilk.GetComponent<LerpMilk>() && !closesMilk.GetComponent<TapToMerge>().active && stopArrowMilk != 6 && !CollectMilk.ativeCollect)
+            {
+                if (!closesMilk.GetComponent<TapToMerge>().outCorral)
+                {
+                    closesMilk.GetComponent<TapToMerge>().fall = true;
+                    closesMilk.GetComponent<CollectBacon>().enabled = true;
+                    ArrowManager.Instance.DestinyArrow(closesMilk.transform.position, 1);
+                    Debug.LogWarning("Brother");
+                }
+
+            }
+        }
+
+        private void CheckList()
+        {
+            // Destroyed objects compare equal to null in Unity, so this removes entries that were
+            // destroyed elsewhere.
+            baconObject.RemoveAll(item => item == null);
+
+            // numberBacon takes a snapshot of the count, and any change re-arms the snapshot for
+            // the next frame.
+            if (!stopCountable)
+            {
+                numberBacon = baconObject.Count;
+                stopCountable = true;
+            }
+            else
+            {
+                if (numberBacon != baconObject.Count)
+                {
+                    stopCountable = false;
+                }
+            }
+        }
+
+        private void OnTriggerEnter(Collider other)
+        {
+
+            if (other.CompareTag("Grab"))
+            {
+                foreach (GameObject bacon in baconObject)
+                {
+                    bacon.GetComponent<TapToMerge>().fall = true;
+                    bacon.GetComponent<CollectBacon>().enabled = true;
+                    if (!arrowMilk.gameObject.activeSelf)
+                    {
+
+                        ArrowManager.Instance.DestinyArrow(bacon.transform.position, 1);
+                        ArrowManager.Instance.offArrow = false;
+                    }
+
+                }
+
+            }
+        }
+
+        private void OnTriggerExit(Collider other)
+        {
+            if (other.CompareTag("Grab"))
+            {
+                foreach (GameObject milk in baconObject)
+                {
+                    if (!milk.GetComponent<TapToMerge>().active)
+                    {
+                        milk.GetComponent<TapToMerge>().fall = false;
+                        milk.GetComponent<CollectBacon>().enabled = false;
+                        ArrowManager.Instance.offArrow = true;
+                    }
+                }
+
+
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class JoystickPlayerExample : MonoBehaviour {
+    public float speed;
+    public VariableJoystick variableJoystick;
+    public Rigidbody rb;
+
+    public void FixedUpdate()
+    {
+        Vector3 direction = Vector3.forward * variableJoystick.Vertical + Vector3.right * variableJoystick.Horizontal;
+        // VelocityChange ignores mass; fixedDeltaTime turns speed into a per-step velocity change.
+        rb.AddForce(direction * speed * Time.fixedDeltaTime,ForceMode.VelocityChange);
+    }
+}

@@ -1,0 +1,154 @@
+using TMPro;
+using UnityEngine;
+
+namespace FarmMerge
+{
+    /// <summary>
+    /// Is responsible valor for unlock grid
+    /// </summary>
+    public class ManagerGrid : MonoBehaviour
+    {
+        [SerializeField] private int valueBlock;
+        [SerializeField] private TextMeshPro valueBlockText;
+        [SerializeField] private GameObject blockVisual;
+        [SerializeField] private BoxCollider blockCollider;
+        [SerializeField] GameObject[] objectsSpwan;
+        [SerializeField] DesativeLocked dl;
+        [Header("Audio")]
+        [SerializeField] private UnityEngine.AudioSource audioSource;
+        private bool isBuyAtive;
+
+        void Awake()
+        {
+            LoadProgressionPlayer();
+        }
+
+        // Start is called before the first frame update
+        void Start()
+        {
+            SpwanObjects();
+            if(valueBlock != 0)
+            {
+                valueBlockText.text = valueBlock.ToString();
+            }
+        }
+
+        /// <summary>
+        /// isBuyAtive makes the purchase happen at most once even though OnCollisionStay calls this
+        /// every physics step.
+        /// </summary>
+        public void BuyBlock()
+        {
+            if (valueBlock != 0)
+            {
+                if (PlayerMoney.Instance.money >= valueBlock && !isBuyAtive)
+                {
+                    Haptic.OnHapticAction?.Invoke();
+                    isBuyAtive = true;
+                    PlayerMoney.Instance.money -= valueBlock;
+                    PlayerMoney.OnPlayerMoney?.Invoke();
+                    // The PlayerPrefs key is nameof(...money), which is "money", so other code
+                    // storing the balance must use that key.
+                    PlayerPrefs.SetInt(nameof(PlayerMoney.Instance.money), PlayerMoney.Instance.money);
+                    PlayerPrefs.Save();
+                    // valueBlockText must be assigned; OnTriggerEnter only buys while this text
+                    // still exists.
+                    Destroy(valueBlockText.gameObject);
+                    if (blockVisual)
+                    {
+                        blockVisual.SetActive(false);
+                    }
+                    if (blockCollider)
+                    {
+                        blockCollider.enabled = false;
+                    }
+                    FinishBuy();
+                }
+            }
+        }
+
+        /// <summary>
+        /// countableUnlock grows once per entry of objectsSpwan, nulls included, so a plot with 3
+        /// entries advances the shared count by 3.
+        /// </summary>
+        private void SpwanObjects()
+        {
+            if (valueBlock == 0)
+            {
+                Destroy(valueBlockText.gameObject);
+                if (blockVisual)
+                {
+                    blockVisual.SetActive(false);
+                }
+                if (blockCollider)
+                {
+                    blockCollider.enabled = false;
+                }
+            }
+            for(int i = 0; i < ManagerUnlockArea.Instance.objectUnlock.Count; i++)
+            {
+                // Only the entry at the current countableUnlock is hidden; later indices can match
+                // too, because the count rises inside the loop.
+                if(i == ManagerUnlockArea.Instance.countableUnlock)
+                {
+                    ManagerUnlockArea.Instance.objectUnlock[i].SetActive(false);
+                    foreach (GameObject objUn in objectsSpwan)
+                    {
+                        if(objUn != null)
+                        {
+                            objUn.SetActive(true);
+                        }
+                        ManagerUnlockArea.Instance.countableUnlock++;
+                    }
+                }
+            }
+        }
+
+        public void FinishBuy()
+        {
+            // SpwanObjects runs again here, after Start already ran it, so the unlock count moves
+            // again on purchase.
+            SpwanObjects();
+            Save();
+            DestroyBuy();
+        }
+        public void DestroyBuy()
+        {
+            Destroy(gameObject);
+        }
+
+        private void OnCollisionStay(Collision collision)
+        {
+            if(collision.transform.tag == "Player")
+            {
+                BuyBlock();
+            }
+        }
+        private void OnTriggerEnter(Collider other)
+        {
+            if (other.transform.tag == "Player")
+            {
+                if (valueBlockText)
+                {
+                    BuyBlock();
+
+                    // The component is looked up on the player, but the flag is set on the
+                    // serialized dl, which must be assigned.
+                    DesativeLocked desativor = other.gameObject.GetComponent<DesativeLocked>();
+                    if (desativor != null)
+                    {
+                        dl.saveTutorial = 1;
+                    }
+                }
+            }
+        }
+
+        private void Save()
+        {
+        }
+        private void LoadProgressionPlayer()
+        {
+        }
+
+    }
+}

@@ -1,0 +1,47 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace FarmMerge
+{
+    public class PigUnlock : MonoBehaviour
+    {
+        /// <summary>
+        /// Same slide as the cow version but with peak speed 18: duration 2 moves about 18 * 1 / 2
+        /// = 9 units along dir.
+        /// </summary>
+        private IEnumerator MoveCoroutine(float duration, Vector3 dir, float delay)
+        {
+            yield return new WaitForSeconds(delay);
+            float halfDuration = 0.5f * duration;
+            float startTime = Time.time;
+            float currentSpeed = 0f;
+            Vector3 oriPos = base.transform.position;
+            while (Time.time - startTime < halfDuration)
+            {
+                float t = Mathf.Clamp01((Time.time - startTime) / halfDuration);
+                // Always true inside the loop, so speed only rises and the else branch never runs.
+                if (Time.time - startTime < halfDuration)
+                {
+                    currentSpeed = 18f * t;
+                }
+                else
+                {
+                    currentSpeed = 18f * (1f - t);
+                }
+
+                oriPos += dir * currentSpeed * Time.deltaTime;
+                base.transform.position = oriPos;
+                yield return null;
+            }
+        }
+
+        /// <summary>
+        /// Finishes at once without moving, whatever the arguments.
+        /// </summary>
+        private IEnumerator EmptyMoveCoroutine(float duration, Vector3 dir, float delay)
+        {
+            yield break;
+        }
+    }
+}

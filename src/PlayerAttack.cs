@@ -1,0 +1,182 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace FarmMerge
+{
+    /// <summary>
+    /// Keeps a list of lurking enemies, aims at the nearest one and swings the sword on a cooldown.
+    /// </summary>
+    public class PlayerAttack : MonoBehaviour
+    {
+        public static PlayerAttack Instance;
+        [Header ("Pos : 0100")]
+        public List<EnemyController> enemys = new List<EnemyController> ();
+        [SerializeField] private GameObject objectSword;
+        private Transform enemysManagers;
+        private Transform target;
+        [HideInInspector] public bool notEnemy, checkSpwanEnemys;
+        private bool stopCheckAttack;
+        [SerializeField] float timeSword;
+        float nextSowrd;
+        Coroutine LookCoroutine;
+        private int i;
+        public bool stopCallSound;
+
+        private void Start ()
+        {
+            Instance = this;
+            // Instance is set in Start, so other scripts reading it in their own Awake or Start
+            // can find it null.
+            enemysManagers = EnemyManager.Instance.transform;
+        }
+
+        void Update ()
+        {
+            Attack ();
+            CheckIndex ();
+        }
+
+        public int GetNearVehicleIndex (List<EnemyController> checkDistanciaEnemys, Vector3 comparePos)
+        {
+            // 99 means no target; callers must check the count before indexing with it.
+            if (checkDistanciaEnemys.Count == 0)
+                return 99;
+
+            int nearestIndex = 99;
+            float nearestDistanceSqr = Mathf.Infinity;
+
+            for (int TargetPos = 0; TargetPos < checkDistanciaEnemys.Count; TargetPos++)
+            {
+                // Calculate squared distance (avoid square root for performance)
+                float distanceSqr = (checkDistanciaEnemys[TargetPos].transform.position - comparePos).sqrMagnitude;
+
+                // Update nearest index if a closer target is found
+                if (distanceSqr < nearestDistanceSqr)
+                {
+                    nearestDistanceSqr = distanceSqr;
+                    nearestIndex = TargetPos;
+                }
+            }
+
+            return nearestIndex;
+        }
+
+        void CheckIndex ()
+        {
+            if (enemys.Count > 0)
+            {
+                // Inactive enemies are pruned only once more than six are listed, so the nearest
+                // target can be a disabled enemy.
+                if (enemys.Count > 6)
+                    CheckList ();
+
+                i = GetNearVehicleIndex (enemys, transform.position);
+                // GetNearVehicleIndex does not skip inactive entries.
+                if (enemys.Count > 0)
+                    target = enemys[i].transform;
+            }
+        }
+        public void AddList ()
+        {
+            if (enemys.Count == 0)
+            {
+                // First fill takes every lurking enemy; later calls add only ones not already
+                // listed so no enemy appears twice.
+                foreach (EnemyController c in enemysManagers.GetComponentsInChildren<EnemyController> ())
+                {
+                    if (c.moveMent == EnemyController.MoveMent.Lurking)
+                    {
+                        enemys.Add (c);
+                    }
+                }
+            }
+            else
+            {
+                foreach (EnemyController c in enemysManagers.GetComponentsInChildren<EnemyController> ())
+                {
+                    if (c.moveMent == EnemyController.MoveMent.Lurking)
+                    {
+                        if (!enemys.Contains (c))
+                        {
+                            enemys.Add (c);
+                        }
+                    }
+                }
+            }
+        }
+
+        void CheckList ()
+        {
+            // Forward removal skips the next element after each removal; it is caught on a later
+            // frame.
+            for (int i = 0; i < enemys.Count; i++)
+            {
+                if (enemys[i].gameObject.activeSelf == false)
+                    enemys.Remove (enemys[i]);
+            }
+        }
+
+        void Attack ()
+        {
+            if (PlayerController.isPlanting)
+                return;
+            if (enemys.Count == 0)
+                return;
+            // Cooldown: after a swing the next one waits timeSword seconds, e.g. swing at 10.0
+            // with timeSword 0.8 allows the next after 10.8.
+            if (Time.time > nextSowrd)
+            {
+                // Out of reach returns without resetting the cooldown, so a swing fires as soon as
+                // the enemy is within 0.5 units.
+                if (Vector3.Distance (transform.position, target.position) >= 0.5f)
+                    return;
+
+                // Attack sound plays once; stopCallSound is not reset here.
+                if (!stopCallSound)
+                {
+                    PlayerController.Instance.AudioPlayer (0);
+                    stopCallSound = true;
+                }
+
+                objectSword.SetActive (true);
+                nextSowrd = Time.time + timeSword;
+            }
+        }
+
+        void OnTriggerExit (Collider other)
+        {
+            if (other.CompareTag ("enemy"))
+            {
+                other.gameObject.SetActive (false);
+            }
+        }
+
+        public void StartRotating ()
+        {
+            if (notEnemy)
+                return;
+            if (enemys.Count == 0) return;
+            LookCoroutine = StartCoroutine (LookAt ());
+        }
+
+        IEnumerator LookAt ()
+        {
+            if (enemys.Count > 0)
+            {
+                Quaternion lookRotation = Quaternion.LookRotation (target.position - transform.position);
+                float time = 0;
+
+                while (time < 1)
+                {
+                    transform.rotation = Quaternion.Slerp (transform.rotation, lookRotation, time);
+                    // Multiplying by 45 finishes the turn in about 1/45 s, roughly one or two
+                    // frames; LookAt then snaps the rest.
+                    time += Time.deltaTime * 45;
+                    yield return null;
+                }
+                transform.LookAt (target);
+            }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace FarmMerge
+{
+    public class SpwanFood : MonoBehaviour
+    {
+        /// <summary>
+        /// Plays the merge sound after delay; min and max are not read.
+        /// </summary>
+        private IEnumerator DestroyEnemyCoroutine(int min, int max, float delay)
+        {
+            yield return new WaitForSeconds(delay);
+            AudioManager.Instance.MergeAudio();
+        }
+    }
+}
