@@ -17,6 +17,7 @@ namespace FarmMerge
         public static System.Action OnAudioEnemies;
         public static System.Action OnUpgradeSound;
         public static System.Action OnClickSound;
+        public static AudioManager Instance;
         
         [SerializeField][Header("Audio Clip")] private AudioClip attackEnemy;
         [SerializeField][Header("mainSource")] private AudioSource mainSource;
@@ -25,6 +26,11 @@ namespace FarmMerge
         [SerializeField][Header("Source Two")]private AudioSource sourceTwo;
         [SerializeField]private AudioClip upgradeSound;
         [SerializeField]private AudioClip clickSound;
+
+        private void Awake()
+        {
+            Instance = this;
+        }
 
         private void Start() 
         {
@@ -52,6 +58,24 @@ namespace FarmMerge
 
         void OnDestroy()
         {
+        }
+
+        public void MergeAudio()
+        {
+            sourceTwo.PlayOneShot(upgradeSound);
+        }
+
+        public void UnlockCowPigAudio()
+        {
+            sourceTwo.PlayOneShot(upgradeSound);
+        }
+
+        /// <summary>
+        /// Plays the click sound on the main source for the named effect.
+        /// </summary>
+        public void ManagerSfx(string sfx)
+        {
+            mainSource.PlayOneShot(clickSound);
         }
     }
 }

@@ -4,7 +4,8 @@ using UnityEngine.EventSystems;
 namespace FarmMerge
 {
     /// <summary>
-    /// Press handling matches ButtonScrollLeft, but ButtonRight here moves nothing while held.
+    /// Press handling matches ButtonScrollLeft: while held, ButtonRight slides its own objectMove
+    /// along x toward postitionStop.
     /// </summary>
     public class ButtonScrollRight : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
     {
@@ -38,6 +39,8 @@ namespace FarmMerge
 
         public void ButtonRight()
         {
+            objectMove.transform.position = Vector3.MoveTowards(objectMove.transform.position,
+            new Vector3(postitionStop, objectMove.transform.position.y, objectMove.transform.position.z), speedMove * Time.deltaTime);
         }
 
         public void OnPointerDown(PointerEventData eventData)

@@ -2,11 +2,10 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
-using UnityEngine.Android;
-using UnityEngine.SocialPlatforms.Impl;
 using TMPro;
 using UnityEngine.UI;
 using System;
+using Cinemachine;
 
 namespace FarmMerge{
     public class CameraController : MonoBehaviour
@@ -98,7 +97,11 @@ namespace FarmMerge{
 
         public bool targetStore;
 
-        private Camera cam;
+        private Camera cameraComponent;
+
+        public GameObject cam;
+
+        public CinemachineVirtualCamera cinemachine;
 
         private Vector3 cameraPosition;
 
@@ -136,7 +139,7 @@ namespace FarmMerge{
             // this and every later gm access.
             gm = GameObject.Find("GameManager").GetComponent<GameManager>();
 
-            cam = this.gameObject.GetComponent<Camera>();
+            cameraComponent = this.gameObject.GetComponent<Camera>();
         }
 
         /// <summary>

@@ -29,6 +29,7 @@ public partial class CaptureCow : MonoBehaviour
 	private void Start()
 	{
 		solver.OnCollision += SolverOnCollision;
+		OnActiveRope += ActiveRope;
 	}
 
 	/// <summary>
@@ -38,6 +39,22 @@ public partial class CaptureCow : MonoBehaviour
 	{
 		rope.rayTracing = true;
 		rope.gameObject.SetActive(value: true);
+	}
+
+	/// <summary>
+	/// A touching contact of this rope's particles starts the rope.
+	/// </summary>
+	private void SolverOnCollision(ObiSolver solver, ObiSolver.ObiCollisionEventArgs contacts)
+	{
+		foreach (Oni.Contact contact in contacts.contacts)
+		{
+			ObiSolver.ParticleInActor particle = solver.particleToActor[contact.bodyA];
+			if (contact.distance <= 0f && particle != null && particle.actor == rope)
+			{
+				startRope = true;
+				return;
+			}
+		}
 	}
 
 	private void OnDestroy()

@@ -234,7 +234,9 @@ namespace FarmMerge
         { }
 
         private void Load()
-        { }
+        {
+            numberMilk = PlayerPrefs.GetInt("CollectMilk");
+        }
 
 
         private void OnTriggerExit(Collider other)

@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace FarmMerge
 {
-    public class CollisionPlayer : MonoBehaviour
+    public partial class CollisionPlayer : MonoBehaviour
     {
         /// <summary>
         /// Pushes in local space, so dir and the 2000 peak speed are in the parent's units;

@@ -3,7 +3,7 @@ using Obi;
 using UnityEngine;
 namespace FarmMerge
 {
-	public class CollisionPlayer : MonoBehaviour
+	public partial class CollisionPlayer : MonoBehaviour
 	{
 		private void Awake()
 		{

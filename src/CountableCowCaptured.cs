@@ -112,7 +112,8 @@ namespace FarmMerge
 
         public void SaveTotalCapture ()
         {
-
+            PlayerPrefs.SetInt (nameof (countableCapture), countableCapture);
+            PlayerPrefs.Save ();
         }
 
         private void OnApplicationPause (bool pause)

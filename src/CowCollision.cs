@@ -41,6 +41,11 @@ namespace FarmMerge
         {
         }
 
+        public void DestroyCube()
+        {
+            Destroy(objectCollision);
+        }
+
         [SerializeField]
         private GameObject objectCollision;
 

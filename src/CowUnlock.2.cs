@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace FarmMerge
 {
-    public class CowUnlock : MonoBehaviour
+    public partial class CowUnlock : MonoBehaviour
     {
         /// <summary>
         /// Waits delay seconds, then moves the object along dir for half of duration, with speed
@@ -37,6 +37,11 @@ namespace FarmMerge
                 base.transform.position = oriPos;
                 yield return null;
             }
+        }
+
+        public void PlayCowAnim()
+        {
+            GetComponent<Animator>().Play("cow");
         }
 
         /// <summary>

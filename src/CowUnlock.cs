@@ -7,7 +7,7 @@ namespace FarmMerge
 {
 	// Token: 0x020000F7 RID: 247
 	[Token(Token = "0x20000F7")]
-	public class CowUnlock : MonoBehaviour
+	public partial class CowUnlock : MonoBehaviour
 	{
 		[Token(Token = "0x6000566")]
 		[Address(RVA = "0x893464", Offset = "0x893464", VA = "0x893464")]

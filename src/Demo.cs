@@ -88,7 +88,7 @@ public class Demo : MonoBehaviour
 								break;
 				
 							case 21:
-								DataAndPlayerPref.ins.WinSkin("Classic", "Pack_Classic", 21, SkinType.Pack_Classic, SkinType_Roulette.Classic);
+								DataAndPlayerPref.ins.WinSkin("Classic", "Pack_Classic", 420, SkinType.Pack_Classic, SkinType_Roulette.Classic);
 								break;
 							
 							case 22:
@@ -157,6 +157,8 @@ public class Demo : MonoBehaviour
 				else if (skinValue == 28) winSkins[8].SetActive (true);
 				else if (skinValue == 29) winSkins[9].SetActive (true);
 			});
+
+			pickerWheel.Spin ();
 		} else {
 			// stopReward is never cleared here, so only the first busy click shows an ad; later
 			// ones run the same follow-up directly.

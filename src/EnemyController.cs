@@ -42,6 +42,13 @@ namespace FarmMerge
         /// </summary>
         public static EnemyController Instance;
 
+        public enum MoveMent
+        {
+            Lurking
+        }
+
+        public MoveMent moveMent;
+
         [Header("Navigation")]
         private NavMeshAgent agent;
 

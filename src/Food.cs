@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using DG.Tweening;
 
@@ -13,6 +14,7 @@ namespace FarmMerge
         [SerializeField] private ParticleSystem gram;
         [SerializeField] private ParticleSystem gramSmoke;
         public GameObject objectTag;
+        [SerializeField] private float growthTime = 3.9f;
 
         private void Update()
         {
@@ -91,6 +93,24 @@ namespace FarmMerge
                 StartCoroutine(GrowthObject());
             }
         }
+
+        /// <summary>
+        /// Grows the crop: Grow on every animator, the growing time, then Mature and FinishObject.
+        /// </summary>
+        private IEnumerator GrowthObject()
+        {
+            foreach (Animator anim in objectVisual)
+            {
+                anim.SetBool("Grow", true);
+            }
+            yield return new WaitForSeconds(growthTime);
+            foreach (Animator anim in objectVisual)
+            {
+                anim.SetBool("Mature", true);
+            }
+            FinishObject();
+        }
+
         #region Destroy
 
         void OnDestroy()

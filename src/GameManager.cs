@@ -37,6 +37,8 @@ namespace FarmMerge
             // Only errors are logged from here on, so the Debug.Log calls in this project print
             // nothing.
             Debug.unityLogger.filterLogType = LogType.Error;
+            Instance = this;
+            numbCoins = PlayerPrefs.GetInt("Money");
         }
 
         // Start is called before the first frame update
@@ -114,8 +116,6 @@ namespace FarmMerge
         }
         private void Progression()
         {
-            // The action is cleared before the invoke, so the invoke never reaches a subscriber.
-            OnProgressionPlayer = null;
             OnProgressionPlayer?.Invoke();
         }
 

@@ -36,8 +36,6 @@ namespace FarmMerge
 
         private void HapticAction()
         {
-            // Clearing the action first means the following invoke reaches no subscriber.
-            OnHapticAction = null;
             OnHapticAction?.Invoke();
         }
 

@@ -36,6 +36,19 @@ namespace FarmMerge
         {
         }
 
+        /// <summary>
+        /// Starts ReturnWork by name, so StopHelper can stop it by name.
+        /// </summary>
+        public void StartCorout()
+        {
+            StartCoroutine(nameof(ReturnWork));
+        }
+
+        public void StopHelper()
+        {
+            StopCoroutine(nameof(ReturnWork));
+        }
+
         private void OnTriggerEnter(Collider other)
         {
         }
@@ -51,6 +64,8 @@ namespace FarmMerge
         public static HelperAreaPig Instance;
 
         public GameManager gm;
+
+        public int helperLevel;
 
         [SerializeField]
         private List<GameObject> points;

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 namespace FarmMerge
@@ -16,6 +17,18 @@ namespace FarmMerge
         void Start()
         {
             StartCoroutine(Move());
+        }
+
+        /// <summary>
+        /// A short throw: the seed flies forward, up for a quarter second and down for another.
+        /// </summary>
+        private IEnumerator Move()
+        {
+            rb.velocity = Vector3.forward * 2f + Vector3.up * 3f;
+            yield return new WaitForSeconds(0.25f);
+            rb.velocity = Vector3.forward * 2f - Vector3.up * 3f;
+            yield return new WaitForSeconds(0.25f);
+            rb.velocity = Vector3.zero;
         }
     }
 }

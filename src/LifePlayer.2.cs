@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace FarmMerge
 {
-    public class LifePlayer : MonoBehaviour
+    public partial class LifePlayer : MonoBehaviour
     {
         /// <summary>
         /// Same rising slide as PigUnlock with peak 18; duration 2 moves about 9 units along dir.

@@ -7,7 +7,7 @@ namespace FarmMerge
     /// Holds the farmer's life; damage is applied per frame while removeLife is set, not once per
     /// hit.
     /// </summary>
-    public class LifePlayer : MonoBehaviour
+    public partial class LifePlayer : MonoBehaviour
     {
         public static LifePlayer Instance;
         [SerializeField] private Transform positionSpwan;

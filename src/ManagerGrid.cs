@@ -47,9 +47,8 @@ namespace FarmMerge
                     isBuyAtive = true;
                     PlayerMoney.Instance.money -= valueBlock;
                     PlayerMoney.OnPlayerMoney?.Invoke();
-                    // The PlayerPrefs key is nameof(...money), which is "money", so other code
-                    // storing the balance must use that key.
-                    PlayerPrefs.SetInt(nameof(PlayerMoney.Instance.money), PlayerMoney.Instance.money);
+                    // Saved under "Money", the key every store reads and writes the balance under.
+                    PlayerPrefs.SetInt("Money", PlayerMoney.Instance.money);
                     PlayerPrefs.Save();
                     // valueBlockText must be assigned; OnTriggerEnter only buys while this text
                     // still exists.
@@ -145,9 +144,14 @@ namespace FarmMerge
 
         private void Save()
         {
+            ManagerUnlockArea.Instance.Save();
         }
         private void LoadProgressionPlayer()
         {
+            if (PlayerPrefs.HasKey(nameof(GameManager.progressionPlayer)))
+            {
+                GameManager.progressionPlayer = PlayerPrefs.GetInt(nameof(GameManager.progressionPlayer), 0);
+            }
         }
 
     }

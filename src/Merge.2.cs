@@ -4,8 +4,10 @@ using UnityEngine;
 
 namespace FarmMerge
 {
-    public class Merge : MonoBehaviour
+    public partial class Merge : MonoBehaviour
     {
+        public bool hungerIsActivated, satietyIsActivated;
+
         /// <summary>
         /// After delay, the listed max values first spawn the unlock effect and wait one more
         /// second before the merge sound plays.

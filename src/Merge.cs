@@ -7,7 +7,7 @@ namespace FarmMerge
 {
 	// Token: 0x020000FA RID: 250
 	[Token(Token = "0x20000FA")]
-	public class Merge : MonoBehaviour
+	public partial class Merge : MonoBehaviour
 	{
 		[Token(Token = "0x600057C")]
 		[Address(RVA = "0x8A91DC", Offset = "0x8A91DC", VA = "0x8A91DC")]

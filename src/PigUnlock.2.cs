@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace FarmMerge
 {
-    public class PigUnlock : MonoBehaviour
+    public partial class PigUnlock : MonoBehaviour
     {
         /// <summary>
         /// Same slide as the cow version but with peak speed 18: duration 2 moves about 18 * 1 / 2
@@ -34,6 +34,11 @@ namespace FarmMerge
                 base.transform.position = oriPos;
                 yield return null;
             }
+        }
+
+        public void PlayPigAnim()
+        {
+            GetComponent<Animator>().Play("pig");
         }
 
         /// <summary>

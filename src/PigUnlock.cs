@@ -7,7 +7,7 @@ namespace FarmMerge
 {
 	// Token: 0x020000FC RID: 252
 	[Token(Token = "0x20000FC")]
-	public class PigUnlock : MonoBehaviour
+	public partial class PigUnlock : MonoBehaviour
 	{
 		[Token(Token = "0x600058B")]
 		[Address(RVA = "0x8B1EC8", Offset = "0x8B1EC8", VA = "0x8B1EC8")]

@@ -7,6 +7,9 @@ namespace FarmMerge
 {
     public partial class PlayerAttack : MonoBehaviour
     {
+        public GameObject pickPoint;
+        public GameObject thisObj;
+
         /// <summary>
         /// The pick point's name must parse as an index into the theme's effect list; it reads that
         /// entry, saves it as unlocked, then removes it.
@@ -29,9 +32,7 @@ namespace FarmMerge
                 GameController.Instance.effectThemeOne.RemoveAt(int.Parse(this.pickPoint.name));
                 base.transform.PunchScale();
                 GameController.Instance.CheckGameLoseFunc();
-                // The cow branch lowers cntThemeTwo and the pig branch lowers cntThemeOne, unlike
-                // PlayerController, which lowers the matching counter.
-                GameController.Instance.cntThemeTwo--;
+                GameController.Instance.cntThemeOne--;
                 this.pickPoint.transform.DOMove(GameController.Instance.cowPosRef.position, 0.5f);
                 // Lets part of the 0.5 s DOMove and the punch play before food is spawned.
                 yield return new WaitForSeconds(0.35f);
@@ -69,7 +70,7 @@ namespace FarmMerge
             GameController.Instance.effectThemeTwo.RemoveAt(int.Parse(this.pickPoint.name));
             base.transform.PunchScale();
             GameController.Instance.CheckGameLoseFunc();
-            GameController.Instance.cntThemeOne--;
+            GameController.Instance.cntThemeTwo--;
             this.pickPoint.transform.DOMove(GameController.Instance.pigPosRef.position, 0.5f);
             yield return new WaitForSeconds(0.35f);
             if (PlayerPrefs.GetInt("CurrentLoadedLevelNumber", 0) == 0)

@@ -7,7 +7,7 @@ namespace FarmMerge
     /// <summary>
     /// Keeps a list of lurking enemies, aims at the nearest one and swings the sword on a cooldown.
     /// </summary>
-    public class PlayerAttack : MonoBehaviour
+    public partial class PlayerAttack : MonoBehaviour
     {
         public static PlayerAttack Instance;
         [Header ("Pos : 0100")]

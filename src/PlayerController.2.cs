@@ -6,6 +6,10 @@ namespace FarmMerge
 {
     public partial class PlayerController : MonoBehaviour
     {
+        public int meatObject;
+        public GameObject pickPoint;
+        public GameObject thisObj;
+
         /// <summary>
         /// Unlocks only when meatObject is at least 3; otherwise it destroys thisObj and spawns
         /// food.

@@ -39,6 +39,12 @@ namespace FarmMerge
         public static bool isPlanting;
         private float stepTime = 0.3f;
         private float nextSound;
+        [Header ("Tutorial")]
+        public bool tutorial;
+        [Header ("Merge Positions")]
+        public Transform positionMergeCut;
+        public Transform positionMergeSeed;
+        public Transform positionMergeWater;
 
         private void Awake ()
         {
@@ -129,6 +135,26 @@ namespace FarmMerge
                 return;
 
             speed = savedSpeed;
+        }
+
+        /// <summary>
+        /// 1: the walk step, at most once every stepTime seconds; 0: the attack sound of
+        /// playerAudio.
+        /// </summary>
+        public void AudioPlayer (int type)
+        {
+            if (type == 1)
+            {
+                if (Time.time >= nextSound)
+                {
+                    nextSound = Time.time + stepTime;
+                    playerAudio.PlayOneShot (walkSound);
+                }
+            }
+            else if (type == 0)
+            {
+                playerAudio.Play ();
+            }
         }
 
         private void OnDestroy ()

@@ -1,3 +1,4 @@
+using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -29,5 +30,7 @@ namespace FarmMerge
 		/// Public flag that other code can read or set.
 		/// </summary>
 		public bool isPortal;
+
+		public TMP_Text ativePortalText;
 	}
 }

@@ -81,8 +81,28 @@ public partial class RopeCollision : MonoBehaviour
 		// GameManager gets a failed capture.
 		yield return new WaitForSeconds(0.5f);
 		cowObject.transform.localPosition = Vector3.Lerp(cowObject.transform.localPosition, new Vector3(0f, 2.5f, 0f), Time.deltaTime * 20f);
-		GameManager.instance.CheckCapture(false);
+		GameManager.Instance.CheckCapture(false);
 		yield return null;
+	}
+
+	/// <summary>
+	/// The first touching contact spawns the capture sphere; blockSphereCreate keeps it to one.
+	/// </summary>
+	private void SolverOnCollision(ObiSolver solver, ObiSolver.ObiCollisionEventArgs contacts)
+	{
+		if (blockSphereCreate)
+		{
+			return;
+		}
+		foreach (Oni.Contact contact in contacts.contacts)
+		{
+			if (contact.distance <= 0f)
+			{
+				blockSphereCreate = true;
+				Spwan();
+				return;
+			}
+		}
 	}
 
 	private void Spwan()

@@ -66,7 +66,7 @@ namespace FarmMerge
             if (ropeSizeSum == ropeSizeMax)
             {
                 SavedRopeSize();
-                AudioManager.instance.ManagerSfx("RopeScrolling");
+                AudioManager.Instance.ManagerSfx("RopeScrolling");
                 // Raises OnStartRope every 0.1 s from now on, because nothing shown cancels the
                 // repeat.
                 InvokeRepeating(nameof(StartRope), 0.10f, 0.10f);

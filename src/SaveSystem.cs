@@ -1,5 +1,6 @@
+using System;
+using System.IO;
 using Il2CppDummyDll;
-using Saving;
 using UnityEngine;
 
 namespace FarmMerge
@@ -59,6 +60,28 @@ namespace FarmMerge
 				result2 = default(T);
 			}
 			return result2;
+		}
+
+		/// <summary>
+		/// Reads folder/file as JSON into result; false when the file is missing or unreadable.
+		/// </summary>
+		public static bool LoadFromJsonFile<T>(string folder, string file, out T result)
+		{
+			result = default(T);
+			string path = Path.Combine(folder, file);
+			if (!File.Exists(path))
+			{
+				return false;
+			}
+			try
+			{
+				result = JsonUtility.FromJson<T>(File.ReadAllText(path));
+				return true;
+			}
+			catch (Exception)
+			{
+				return false;
+			}
 		}
 
 		[Token(Token = "0x60005A5")]

@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace FarmMerge
 {
-    public class SpwanFood : MonoBehaviour
+    public partial class SpwanFood : MonoBehaviour
     {
         /// <summary>
         /// Plays the merge sound after delay; min and max are not read.

@@ -9,7 +9,7 @@ namespace FarmMerge
     /// Sets a crop's tag and layer from its state and animator flags, and places one spawned copy
     /// of the produce.
     /// </summary>
-    public class SpwanFood : MonoBehaviour
+    public partial class SpwanFood : MonoBehaviour
     {
         [SerializeField] private GameObject objectSpwan;
         [SerializeField] private Transform positionSpwan;

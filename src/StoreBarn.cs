@@ -400,18 +400,18 @@ namespace FarmMerge
         }
 
         /// <summary>
-        /// Price doubles before the deduction, so a base of 500 charges 1000 and then labels the
-        /// next upgrade at 2000.
+        /// Charges the price shown, then doubles it, so a base of 500 charges 500 and then labels
+        /// the next upgrade at 1000.
         /// </summary>
         public void BuyBarnUpgrade()
         {
-            valueUpgradeBarn *= 2;
             textValueUpgrade.text = MoneyConvert.Convert(valueUpgradeBarn * 2);
             textNumberBarn.text = "Barn " + numberBarnAtual.ToString() + " => " + (numberBarnAtual + 1).ToString();
             particleUpBarn.Play();
             // Coins are removed here with no balance check; the button state decides
             // affordability.
             GamePlayerPreference.RemoveCoins(valueUpgradeBarn);
+            valueUpgradeBarn *= 2;
 
             if (GamePlayerPreference.GetCoins() < valueUpgradeBarn)
             {
@@ -436,8 +436,8 @@ namespace FarmMerge
         public void BuyHealper()
         {
             gm.healpers[0].SetActive(true);
-            gm.healpers[0].GetComponent<Helper>().helperLevel = savebuyHealper + 1;
-            gm.healpers[0].GetComponent<Helper>().StartCorout();
+            gm.healpers[0].GetComponent<HelperController>().helperLevel = savebuyHealper + 1;
+            gm.healpers[0].GetComponent<HelperController>().StartCorout();
 
             textValueHealper.text = valueBuyHelper.ToString();
 
@@ -520,9 +520,9 @@ namespace FarmMerge
 
             // Helper level is the saved index plus 2, one above the level set on purchase; it is
             // restarted so the coroutine picks up the new level.
-            FindObjectOfType<Helper>().helperLevel = savebuyHealper + 2;
-            FindObjectOfType<Helper>().StopHelper();
-            FindObjectOfType<Helper>().StartCorout();
+            FindObjectOfType<HelperController>().helperLevel = savebuyHealper + 2;
+            FindObjectOfType<HelperController>().StopHelper();
+            FindObjectOfType<HelperController>().StartCorout();
 
             CheckCoins();
 

@@ -155,7 +155,7 @@ namespace FarmMerge
             
             // Coins are persisted after the deduction and label update, so the saved balance
             // matches what is shown.
-            GameManager._instance.SaveCoins();
+            GameManager.Instance.SaveCoins();
         }
         
         /// <summary>
@@ -182,7 +182,7 @@ namespace FarmMerge
             GameManager.Instance.textCoins1.text = $"{GameManager.Instance.numbCoins}";
             GameManager.Instance.textCoins2.text = $"{GameManager.Instance.numbCoins}";
             LoadBuy();
-            GameManager._instance.SaveCoins();
+            GameManager.Instance.SaveCoins();
         }
 
         /// <summary>

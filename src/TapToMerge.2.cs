@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace FarmMerge
 {
-    public class TapToMerge : MonoBehaviour
+    public partial class TapToMerge : MonoBehaviour
     {
         /// <summary>
         /// After delay, the listed max values spawn the unlock effect and add one second before the

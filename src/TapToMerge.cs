@@ -12,7 +12,7 @@ namespace FarmMerge
     /// bounds. One instance is kept as Instance; any later copy destroys its own GameObject in
     /// Awake.
     /// </summary>
-    public class TapToMerge : MonoBehaviour
+    public partial class TapToMerge : MonoBehaviour
     {
         public static TapToMerge Instance;
         public Vector3 offset;

@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace FarmMerge
 {
-    public class TargetArrow : MonoBehaviour
+    public partial class TargetArrow : MonoBehaviour
     {
         private IEnumerator PlayPlateEffectCoroutine(GameObject plate, float delay)
         {

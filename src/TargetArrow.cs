@@ -7,7 +7,7 @@ namespace FarmMerge;
 /// <summary>
 /// Tutorial arrow that turns toward target[index]; index 5 marks the end of the targets.
 /// </summary>
-public class TargetArrow : MonoBehaviour
+public partial class TargetArrow : MonoBehaviour
 {
 	public static Action OnStopTarget;
 
@@ -43,10 +43,10 @@ public class TargetArrow : MonoBehaviour
 	{
 		// Copies the GameManager targets so that TargetStop and LookArrow can null out entries
 		// without touching the shared array.
-		target = new Transform[GameManager.instance.arrowTarget.Length];
-		for (int i = 0; i < GameManager.instance.arrowTarget.Length; i++)
+		target = new Transform[GameManager.Instance.arrowTarget.Length];
+		for (int i = 0; i < GameManager.Instance.arrowTarget.Length; i++)
 		{
-			target[i] = GameManager.instance.arrowTarget[i];
+			target[i] = GameManager.Instance.arrowTarget[i];
 		}
 	}
 
@@ -141,7 +141,7 @@ public class TargetArrow : MonoBehaviour
 			index = 4;
 		}
 		// The first capture goes to index 1 and later captures go to index 3.
-		if (other.gameObject.CompareTag("CaptureCow") && GameManager.instance.hasCow && GameManager.instance.isRopeActive)
+		if (other.gameObject.CompareTag("CaptureCow") && GameManager.Instance.hasCow && GameManager.Instance.isRopeActive)
 		{
 			stopTarget = false;
 			index = 3;

@@ -20,6 +20,8 @@ public class TargetLifePlayer : MonoBehaviour
 	private void Start()
 	{
 		cam = Camera.main;
+		OnSectAtiveUI += SectAtive;
+		OnSectDesableUI += SectDesable;
 	}
 
 	private void Update()

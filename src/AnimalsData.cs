@@ -1,0 +1,9 @@
+using System;
+
+namespace FarmMerge
+{
+    [Serializable]
+    public class AnimalsData
+    {
+    }
+}

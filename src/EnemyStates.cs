@@ -1,0 +1,10 @@
+namespace FarmMerge
+{
+    public enum EnemyStates
+    {
+        Idle,
+        Patrol,
+        Stop,
+        Captured
+    }
+}

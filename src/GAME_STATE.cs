@@ -1,0 +1,7 @@
+namespace FarmMerge
+{
+    public enum GAME_STATE
+    {
+        GAMEPLAY
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace FarmMerge
+{
+    public static class GameEvents
+    {
+        public static Action OnSvValueBarn;
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace FarmMerge
+{
+    public class ItemPool : MonoBehaviour
+    {
+        public GameObject canHit;
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace FarmMerge
+{
+    public class ItensAtiveBlock : MonoBehaviour
+    {
+        public GameObject[] property;
+    }
+}

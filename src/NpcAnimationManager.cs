@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace FarmMerge
+{
+    public class NpcAnimationManager : MonoBehaviour
+    {
+        public bool normalMove;
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace FarmMerge
+{
+    public class PlayerControllerTwo : MonoBehaviour
+    {
+        public bool targetPoint, inBarn;
+    }
+}

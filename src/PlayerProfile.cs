@@ -1,0 +1,7 @@
+namespace FarmMerge
+{
+    public static class PlayerProfile
+    {
+        public static int levelPortal;
+    }
+}

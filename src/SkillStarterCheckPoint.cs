@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace FarmMerge
+{
+    public class SkillStarterCheckPoint : MonoBehaviour
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace FarmMerge
+{
+    public class SlotsGoals : MonoBehaviour
+    {
+        public bool isFree;
+    }
+}

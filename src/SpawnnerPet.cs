@@ -1,0 +1,9 @@
+using System;
+
+namespace FarmMerge
+{
+    public static class SpawnnerPet
+    {
+        public static Action<int> OnPetEat;
+    }
+}

@@ -1,0 +1,7 @@
+namespace FarmMerge
+{
+    public static class SpfxConst
+    {
+        public const string unlockfxSpawn = "unlockfxSpawn";
+    }
+}

@@ -1,0 +1,8 @@
+namespace FarmMerge
+{
+    public enum TutorialHeper
+    {
+        Helper1,
+        Helper2
+    }
+}

@@ -1,0 +1,76 @@
+// Stand-in for the Obi rope physics engine (outside physics engine): a plain stand-in.
+// No simulation runs. The host fills the particle tables and the collider list, and reports
+// contacts with RaiseCollision, which calls the OnCollision subscribers.
+// A handler finds a contact's rope with solver.particleToActor[contact.bodyA].actor and the
+// other object with solver.colliders[contact.bodyB].
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Obi
+{
+    /// <summary>
+    /// Owns the particles of its actors and reports their contacts with colliders.
+    /// </summary>
+    public class ObiSolver : MonoBehaviour
+    {
+        public delegate void CollisionCallback(ObiSolver solver, ObiCollisionEventArgs contacts);
+
+        /// <summary>
+        /// Which actor a solver particle belongs to, and its index inside that actor.
+        /// </summary>
+        public class ParticleInActor
+        {
+            public ObiActor actor;
+
+            public int indexInActor;
+
+            public ParticleInActor()
+            {
+            }
+
+            public ParticleInActor(ObiActor actor, int indexInActor)
+            {
+                this.actor = actor;
+                this.indexInActor = indexInActor;
+            }
+        }
+
+        /// <summary>
+        /// The contacts of one step.
+        /// </summary>
+        public class ObiCollisionEventArgs
+        {
+            public List<Oni.Contact> contacts = new List<Oni.Contact>();
+        }
+
+        public event CollisionCallback OnCollision;
+
+        /// <summary>
+        /// Indexed by solver particle index; an entry may be null for a free slot.
+        /// </summary>
+        public ParticleInActor[] particleToActor = new ParticleInActor[0];
+
+        /// <summary>
+        /// Solver indices of the particles in use.
+        /// </summary>
+        public int[] activeParticles = new int[0];
+
+        /// <summary>
+        /// Colliders that contacts name by index (Oni.Contact.bodyB); set by the host.
+        /// </summary>
+        public List<ObiCollider> colliders = new List<ObiCollider>();
+
+        public int activeParticleCount
+        {
+            get { return activeParticles == null ? 0 : activeParticles.Length; }
+        }
+
+        /// <summary>
+        /// Host entry point: reports contacts to every OnCollision subscriber.
+        /// </summary>
+        public void RaiseCollision(ObiCollisionEventArgs args)
+        {
+            OnCollision?.Invoke(this, args);
+        }
+    }
+}

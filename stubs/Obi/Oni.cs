@@ -1,0 +1,29 @@
+// Stand-in for the Obi rope physics engine (outside physics engine): a plain stand-in.
+// Only the contact record that the solver hands to its OnCollision subscribers.
+namespace Obi
+{
+    public static class Oni
+    {
+        /// <summary>
+        /// One contact between a particle and a collider.
+        /// bodyA: the particle's index in the solver (an index into ObiSolver.particleToActor).
+        /// bodyB: the collider's index in ObiSolver.colliders.
+        /// distance: the gap between them (zero or less when touching).
+        /// </summary>
+        public struct Contact
+        {
+            public int bodyA;
+
+            public int bodyB;
+
+            public float distance;
+
+            public Contact(int bodyA, int bodyB, float distance)
+            {
+                this.bodyA = bodyA;
+                this.bodyB = bodyB;
+                this.distance = distance;
+            }
+        }
+    }
+}

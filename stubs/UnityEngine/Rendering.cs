@@ -1,0 +1,631 @@
+// Stand-in for Unity's audio, animation, particle and rendering components (Animator,
+// AudioSource/AudioClip, ParticleSystem and its modules, Gradient, Renderer family, MeshFilter,
+// Mesh, Material, Sprite, CanvasGroup, ScriptableObject) and the inspector attributes. They keep
+// state that the game and the host can read; nothing is drawn or heard.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class SerializeField : Attribute
+    {
+    }
+
+    [AttributeUsage(AttributeTargets.Field)]
+    public sealed class HideInInspector : Attribute
+    {
+    }
+
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+    public class HeaderAttribute : Attribute
+    {
+        public readonly string header;
+
+        public HeaderAttribute(string header)
+        {
+            this.header = header;
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+    public class SpaceAttribute : Attribute
+    {
+        public readonly float height;
+
+        public SpaceAttribute()
+        {
+            height = 8f;
+        }
+
+        public SpaceAttribute(float height)
+        {
+            this.height = height;
+        }
+    }
+
+    public class ScriptableObject : Object
+    {
+        public static T CreateInstance<T>() where T : ScriptableObject
+        {
+            return (T)Activator.CreateInstance(typeof(T), true);
+        }
+    }
+
+    /// <summary>Keeps parameters, triggers set (and every trigger fired) and the last state played.</summary>
+    public class Animator : Behaviour
+    {
+        private readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
+        private readonly Dictionary<string, float> floats = new Dictionary<string, float>();
+        private readonly Dictionary<string, int> ints = new Dictionary<string, int>();
+        private readonly HashSet<string> triggers = new HashSet<string>();
+        private readonly List<string> fired = new List<string>();
+
+        public void SetBool(string name, bool value)
+        {
+            bools[name] = value;
+        }
+
+        public bool GetBool(string name)
+        {
+            return bools.TryGetValue(name, out bool v) && v;
+        }
+
+        public void SetFloat(string name, float value)
+        {
+            floats[name] = value;
+        }
+
+        public float GetFloat(string name)
+        {
+            return floats.TryGetValue(name, out float v) ? v : 0f;
+        }
+
+        public void SetInteger(string name, int value)
+        {
+            ints[name] = value;
+        }
+
+        public int GetInteger(string name)
+        {
+            return ints.TryGetValue(name, out int v) ? v : 0;
+        }
+
+        public void SetTrigger(string name)
+        {
+            triggers.Add(name);
+            fired.Add(name);
+        }
+
+        public void ResetTrigger(string name)
+        {
+            triggers.Remove(name);
+        }
+
+        public void Play(string stateName)
+        {
+            lastStatePlayed = stateName;
+            playedStates.Add(stateName);
+        }
+
+        /// <summary>Host: whether the trigger is set (not consumed: there is no state machine).</summary>
+        public bool GetTrigger(string name)
+        {
+            return triggers.Contains(name);
+        }
+
+        /// <summary>Host: every SetTrigger call, in order.</summary>
+        public IReadOnlyList<string> firedTriggers
+        {
+            get { return fired; }
+        }
+
+        /// <summary>Host: the last state given to Play, or null.</summary>
+        public string lastStatePlayed { get; private set; }
+
+        /// <summary>Host: every state given to Play, in order.</summary>
+        public readonly List<string> playedStates = new List<string>();
+    }
+
+    public class AudioClip : Object
+    {
+        /// <summary>Host: a clip of that name lasting length seconds.</summary>
+        public AudioClip(string name, float length)
+        {
+            this.name = name;
+            this.length = length;
+        }
+
+        public AudioClip() : this("AudioClip", 1f)
+        {
+        }
+
+        public float length { get; set; }
+    }
+
+    /// <summary>isPlaying stays true until the clip's length has passed in game time.</summary>
+    public class AudioSource : Behaviour
+    {
+        [SerializeField] private AudioClip sourceClip;
+        [SerializeField] private float sourceVolume = 1f;
+        [SerializeField] private float sourcePitch = 1f;
+        [SerializeField] private bool sourceLoop;
+        [SerializeField] private bool sourceMute;
+        private bool playing;
+        private float playStart;
+        private float oneShotEnd = float.NegativeInfinity;
+
+        public AudioClip clip
+        {
+            get { return sourceClip; }
+            set { sourceClip = value; }
+        }
+
+        public float volume
+        {
+            get { return sourceVolume; }
+            set { sourceVolume = Mathf.Clamp01(value); }
+        }
+
+        public float pitch
+        {
+            get { return sourcePitch; }
+            set { sourcePitch = value; }
+        }
+
+        public bool loop
+        {
+            get { return sourceLoop; }
+            set { sourceLoop = value; }
+        }
+
+        public bool mute
+        {
+            get { return sourceMute; }
+            set { sourceMute = value; }
+        }
+
+        public bool isPlaying
+        {
+            get
+            {
+                if (!isActiveAndEnabled)
+                {
+                    return false;
+                }
+                bool main = playing && sourceClip != null && (sourceLoop || Time.time < playStart + sourceClip.length);
+                return main || Time.time < oneShotEnd;
+            }
+        }
+
+        /// <summary>Host: the clips given to PlayOneShot, in order.</summary>
+        public readonly List<AudioClip> oneShots = new List<AudioClip>();
+
+        public void Play()
+        {
+            if (!isActiveAndEnabled || sourceClip == null)
+            {
+                return;
+            }
+            playing = true;
+            playStart = Time.time;
+        }
+
+        public void PlayOneShot(AudioClip clip)
+        {
+            PlayOneShot(clip, 1f);
+        }
+
+        public void PlayOneShot(AudioClip clip, float volumeScale)
+        {
+            if (!isActiveAndEnabled || clip == null)
+            {
+                return;
+            }
+            oneShots.Add(clip);
+            oneShotEnd = Math.Max(oneShotEnd, Time.time + clip.length);
+        }
+
+        public void Stop()
+        {
+            playing = false;
+            oneShotEnd = float.NegativeInfinity;
+        }
+    }
+
+    [Serializable]
+    public struct GradientColorKey
+    {
+        public Color color;
+        public float time;
+
+        public GradientColorKey(Color col, float time)
+        {
+            color = col;
+            this.time = time;
+        }
+    }
+
+    [Serializable]
+    public struct GradientAlphaKey
+    {
+        public float alpha;
+        public float time;
+
+        public GradientAlphaKey(float alpha, float time)
+        {
+            this.alpha = alpha;
+            this.time = time;
+        }
+    }
+
+    [Serializable]
+    public class Gradient
+    {
+        public GradientColorKey[] colorKeys = { new GradientColorKey(Color.white, 0f), new GradientColorKey(Color.white, 1f) };
+        public GradientAlphaKey[] alphaKeys = { new GradientAlphaKey(1f, 0f), new GradientAlphaKey(1f, 1f) };
+
+        public void SetKeys(GradientColorKey[] colorKeys, GradientAlphaKey[] alphaKeys)
+        {
+            this.colorKeys = (GradientColorKey[])colorKeys.Clone();
+            this.alphaKeys = (GradientAlphaKey[])alphaKeys.Clone();
+        }
+
+        public Color Evaluate(float time)
+        {
+            Color c = Color.white;
+            if (colorKeys.Length > 0)
+            {
+                c = colorKeys[0].color;
+                for (int i = 0; i < colorKeys.Length; i++)
+                {
+                    if (time <= colorKeys[i].time)
+                    {
+                        if (i == 0)
+                        {
+                            c = colorKeys[0].color;
+                        }
+                        else
+                        {
+                            GradientColorKey a = colorKeys[i - 1];
+                            GradientColorKey b = colorKeys[i];
+                            float span = b.time - a.time;
+                            c = Color.Lerp(a.color, b.color, span <= 0f ? 1f : (time - a.time) / span);
+                        }
+                        break;
+                    }
+                    c = colorKeys[i].color;
+                }
+            }
+            float alpha = 1f;
+            if (alphaKeys.Length > 0)
+            {
+                alpha = alphaKeys[0].alpha;
+                for (int i = 0; i < alphaKeys.Length; i++)
+                {
+                    if (time <= alphaKeys[i].time)
+                    {
+                        if (i > 0)
+                        {
+                            GradientAlphaKey a = alphaKeys[i - 1];
+                            GradientAlphaKey b = alphaKeys[i];
+                            float span = b.time - a.time;
+                            alpha = Mathf.Lerp(a.alpha, b.alpha, span <= 0f ? 1f : (time - a.time) / span);
+                        }
+                        break;
+                    }
+                    alpha = alphaKeys[i].alpha;
+                }
+            }
+            c.a = alpha;
+            return c;
+        }
+    }
+
+    /// <summary>
+    /// Plays and stops; isPlaying stays true while looping, or until duration plus the start
+    /// lifetime has passed. It does not start on its own (no play-on-awake).
+    /// </summary>
+    public class ParticleSystem : Component
+    {
+        [SerializeField] private float mainDuration = 5f;
+        [SerializeField] private bool mainLoop = true;
+        [SerializeField] private float mainStartLifetime = 5f;
+        [SerializeField] private bool colorEnabled;
+        [SerializeField] private Gradient colorGradient;
+        [SerializeField] private Color colorConstant = Color.white;
+        private bool playing;
+        private float playStart;
+
+        public MainModule main
+        {
+            get { return new MainModule(this); }
+        }
+
+        public ColorOverLifetimeModule colorOverLifetime
+        {
+            get { return new ColorOverLifetimeModule(this); }
+        }
+
+        public bool isPlaying
+        {
+            get
+            {
+                if (!playing || !gameObject.activeInHierarchy)
+                {
+                    return false;
+                }
+                return mainLoop || Time.time < playStart + mainDuration + mainStartLifetime;
+            }
+        }
+
+        public void Play()
+        {
+            Play(true);
+        }
+
+        public void Play(bool withChildren)
+        {
+            if (!isPlaying)
+            {
+                playing = true;
+                playStart = Time.time;
+            }
+            if (withChildren)
+            {
+                foreach (ParticleSystem child in GetComponentsInChildren<ParticleSystem>())
+                {
+                    if (child != this)
+                    {
+                        child.Play(false);
+                    }
+                }
+            }
+        }
+
+        public void Stop()
+        {
+            Stop(true);
+        }
+
+        public void Stop(bool withChildren)
+        {
+            playing = false;
+            if (withChildren)
+            {
+                foreach (ParticleSystem child in GetComponentsInChildren<ParticleSystem>(true))
+                {
+                    if (child != this)
+                    {
+                        child.Stop(false);
+                    }
+                }
+            }
+        }
+
+        /// <summary>A handle: its setters write through to the particle system.</summary>
+        public struct MainModule
+        {
+            private readonly ParticleSystem system;
+
+            internal MainModule(ParticleSystem system)
+            {
+                this.system = system;
+            }
+
+            public float duration
+            {
+                get { return system.mainDuration; }
+                set { system.mainDuration = value; }
+            }
+
+            public bool loop
+            {
+                get { return system.mainLoop; }
+                set { system.mainLoop = value; }
+            }
+
+            public float startLifetimeMultiplier
+            {
+                get { return system.mainStartLifetime; }
+                set { system.mainStartLifetime = value; }
+            }
+        }
+
+        /// <summary>A handle: its setters write through to the particle system.</summary>
+        public struct ColorOverLifetimeModule
+        {
+            private readonly ParticleSystem system;
+
+            internal ColorOverLifetimeModule(ParticleSystem system)
+            {
+                this.system = system;
+            }
+
+            public bool enabled
+            {
+                get { return system.colorEnabled; }
+                set { system.colorEnabled = value; }
+            }
+
+            public MinMaxGradient color
+            {
+                get { return new MinMaxGradient { gradient = system.colorGradient, color = system.colorConstant }; }
+                set
+                {
+                    system.colorGradient = value.gradient;
+                    system.colorConstant = value.color;
+                }
+            }
+        }
+
+        public struct MinMaxGradient
+        {
+            public MinMaxGradient(Gradient gradient)
+            {
+                this.gradient = gradient;
+                color = Color.white;
+            }
+
+            public MinMaxGradient(Color color)
+            {
+                gradient = null;
+                this.color = color;
+            }
+
+            public Gradient gradient { get; set; }
+            public Color color { get; set; }
+
+            public static implicit operator MinMaxGradient(Gradient gradient) => new MinMaxGradient(gradient);
+            public static implicit operator MinMaxGradient(Color color) => new MinMaxGradient(color);
+        }
+    }
+
+    public class Material : Object
+    {
+        [SerializeField] private Color materialColor = Color.white;
+
+        /// <summary>Host: a material of that name.</summary>
+        public Material(string name)
+        {
+            this.name = name;
+        }
+
+        public Material(Material source)
+        {
+            name = source.name;
+            materialColor = source.materialColor;
+        }
+
+        private Material()
+        {
+        }
+
+        public Color color
+        {
+            get { return materialColor; }
+            set { materialColor = value; }
+        }
+    }
+
+    public class Mesh : Object
+    {
+        public Mesh()
+        {
+        }
+    }
+
+    public class Sprite : Object
+    {
+    }
+
+    /// <summary>material gives this renderer its own copy of the shared material, as Unity does.</summary>
+    public class Renderer : Component
+    {
+        [SerializeField] private bool rendererEnabled = true;
+        [SerializeField] private Material shared;
+        private Material instance;
+
+        public bool enabled
+        {
+            get { return rendererEnabled; }
+            set { rendererEnabled = value; }
+        }
+
+        public Material sharedMaterial
+        {
+            get { return shared; }
+            set
+            {
+                shared = value;
+                instance = null;
+            }
+        }
+
+        public Material material
+        {
+            get
+            {
+                if (instance == null)
+                {
+                    instance = shared != null ? new Material(shared) { name = shared.name + " (Instance)" } : new Material("Default-Material (Instance)");
+                    shared = instance;
+                }
+                return instance;
+            }
+            set
+            {
+                shared = value;
+                instance = value;
+            }
+        }
+    }
+
+    public class MeshRenderer : Renderer
+    {
+    }
+
+    public class SkinnedMeshRenderer : Renderer
+    {
+    }
+
+    public class SpriteRenderer : Renderer
+    {
+        [SerializeField] private Sprite spriteValue;
+        [SerializeField] private Color spriteColor = Color.white;
+
+        public Sprite sprite
+        {
+            get { return spriteValue; }
+            set { spriteValue = value; }
+        }
+
+        public Color color
+        {
+            get { return spriteColor; }
+            set { spriteColor = value; }
+        }
+    }
+
+    public class MeshFilter : Component
+    {
+        [SerializeField] private Mesh meshValue;
+
+        public Mesh mesh
+        {
+            get { return meshValue; }
+            set { meshValue = value; }
+        }
+
+        public Mesh sharedMesh
+        {
+            get { return meshValue; }
+            set { meshValue = value; }
+        }
+    }
+
+    public class CanvasGroup : Behaviour
+    {
+        [SerializeField] private float groupAlpha = 1f;
+        [SerializeField] private bool groupInteractable = true;
+        [SerializeField] private bool groupBlocksRaycasts = true;
+
+        public float alpha
+        {
+            get { return groupAlpha; }
+            set { groupAlpha = Mathf.Clamp01(value); }
+        }
+
+        public bool interactable
+        {
+            get { return groupInteractable; }
+            set { groupInteractable = value; }
+        }
+
+        public bool blocksRaycasts
+        {
+            get { return groupBlocksRaycasts; }
+            set { groupBlocksRaycasts = value; }
+        }
+    }
+}
