@@ -17,6 +17,25 @@ namespace FarmMerge
             Instance = this;
         }
 
+        private void OnEnable()
+        {
+            GraphicsController.OnSom += SoundOn;
+        }
+
+        private void OnDisable()
+        {
+            GraphicsController.OnSom -= SoundOn;
+        }
+
+        /// <summary>
+        /// SoundEnable.Enable raises OnSom, plays its click, then stores "Sound" = 1: sound is
+        /// back on from OnSom, so that click is heard.
+        /// </summary>
+        private static void SoundOn()
+        {
+            PlayerPrefs.SetInt("Sound", 1);
+        }
+
         public static void Play(string name)
         {
             if (PlayerPrefs.GetInt("Sound", 1) == 0)

@@ -1,24 +1,20 @@
 // Stand-in for the MoPub impression listener (ad service): a plain stand-in. No ad network runs;
 // an impression reaches the listeners only when the host or a test calls RaiseImpression.
 using System;
-using System.Collections.Generic;
 
 /// <summary>
 /// Passes ad impressions, as text, to a callback.
 /// </summary>
 public class MoPubImpressionsHandler
 {
-    private static readonly List<Action<string>> listeners = new List<Action<string>>();
+    private static Action<string> listeners;
 
     /// <summary>
     /// Keeps the callback; it gets every later impression.
     /// </summary>
     public void listen(Action<string> callback)
     {
-        if (callback != null)
-        {
-            listeners.Add(callback);
-        }
+        listeners += callback;
     }
 
     /// <summary>
@@ -26,9 +22,6 @@ public class MoPubImpressionsHandler
     /// </summary>
     public static void RaiseImpression(string impression)
     {
-        foreach (Action<string> listener in listeners.ToArray())
-        {
-            listener(impression);
-        }
+        listeners?.Invoke(impression);
     }
 }
