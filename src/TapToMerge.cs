@@ -281,7 +281,7 @@ namespace FarmMerge
                 rb.AddForce(moveDiff * mouseDragPhysicsSpeed, ForceMode.VelocityChange);
                 Vector3 velocity = new Vector3(rb.velocity.x, 0, rb.velocity.z);
                 Debug.LogWarning(velocity);
-                clickedObject.transform.parent.GetComponent<TapToMerge>().velocity = rb.velocity;
+                clickedObject.transform.parent.parent.GetComponent<TapToMerge>().velocity = rb.velocity;
                 myPredict.transform.position = new Vector3(0, 0, 0);
                 // Waiting for the fixed update makes force be added once per physics step, not
                 // once per rendered frame.
