@@ -55,6 +55,9 @@ namespace FarmMerge{
                 // seconds. Keeping them in that order avoids both showing at once.
                 if(countable == 3){
 
+                    if(!audioSource.isPlaying)
+                        audioSource.Play();
+
                     notFood = true;
 
                     StartCoroutine(StoreDeliveryController.Instance.gm.ObjectActive(visualObject, 2.4f, false));

@@ -252,7 +252,7 @@ namespace FarmMerge.Tests
         }
 
         [Fact]
-        public void ThePigsThirdFeedingHidesTheFoodThenShowsTheMilk()
+        public void ThePigsThirdFeedingPlaysTheSoundHidesTheFoodThenShowsTheMilk()
         {
             Farm();
             GameObject spot = FeedSpot<FeedThePig>();
@@ -267,6 +267,7 @@ namespace FarmMerge.Tests
             }
             Assert.Equal(3, PlayerPrefs.GetInt(Constants.serializedFeedPig));
             Assert.True(FeedThePig.notFood);
+            Assert.True(spot.GetComponent<AudioSource>().isPlaying);
             Run(2.46f);
             Assert.False(food.activeSelf);
             Assert.False(milk.activeSelf);
