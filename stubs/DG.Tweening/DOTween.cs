@@ -35,8 +35,7 @@ namespace DG.Tweening
     {
         Fast,
         FastBeyond360,
-        WorldAxisAdd,
-        LocalAxisAdd
+        WorldAxisAdd
     }
 
     public abstract class Tween
@@ -49,11 +48,6 @@ namespace DG.Tweening
         internal float elapsed;
         internal bool begun;
         internal bool killed;
-
-        public bool IsActive()
-        {
-            return !killed;
-        }
 
         internal abstract void Begin();
 

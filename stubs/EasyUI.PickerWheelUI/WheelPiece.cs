@@ -12,10 +12,6 @@ namespace EasyUI.PickerWheelUI
     {
         public int Index;
 
-        public string Label;
-
-        public int Amount;
-
         public float Chance = 100f;
     }
 }

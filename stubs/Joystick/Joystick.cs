@@ -24,11 +24,6 @@ public class Joystick : MonoBehaviour, IPointerDownHandler, IDragHandler, IPoint
         get { return input.y; }
     }
 
-    public Vector2 Direction
-    {
-        get { return new Vector2(Horizontal, Vertical); }
-    }
-
     public virtual void OnPointerDown(PointerEventData eventData)
     {
         OnDrag(eventData);

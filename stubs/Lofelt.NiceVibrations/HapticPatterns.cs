@@ -16,15 +16,7 @@ namespace Lofelt.NiceVibrations
         public enum PresetType
         {
             Selection,
-            Success,
-            Warning,
-            Failure,
-            LightImpact,
-            MediumImpact,
-            HeavyImpact,
-            RigidImpact,
-            SoftImpact,
-            None
+            MediumImpact
         }
 
         /// <summary>

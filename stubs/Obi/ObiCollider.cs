@@ -4,8 +4,7 @@ using UnityEngine;
 namespace Obi
 {
     /// <summary>
-    /// Makes an object collide with the solver's particles; only a component here. A contact
-    /// names it by its index in ObiSolver.colliders (Oni.Contact.bodyB).
+    /// Makes an object collide with the solver's particles; only a component here.
     /// </summary>
     public class ObiCollider : MonoBehaviour
     {

@@ -1,8 +1,7 @@
 // Stand-in for the Obi rope physics engine (outside physics engine): a plain stand-in.
-// No simulation runs. The host fills the particle tables and the collider list, and reports
-// contacts with RaiseCollision, which calls the OnCollision subscribers.
-// A handler finds a contact's rope with solver.particleToActor[contact.bodyA].actor and the
-// other object with solver.colliders[contact.bodyB].
+// No simulation runs. The host fills the particle tables, and reports contacts with
+// RaiseCollision, which calls the OnCollision subscribers.
+// A handler finds a contact's rope with solver.particleToActor[contact.bodyA].actor.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -54,11 +53,6 @@ namespace Obi
         /// Solver indices of the particles in use.
         /// </summary>
         public int[] activeParticles = new int[0];
-
-        /// <summary>
-        /// Colliders that contacts name by index (Oni.Contact.bodyB); set by the host.
-        /// </summary>
-        public List<ObiCollider> colliders = new List<ObiCollider>();
 
         public int activeParticleCount
         {

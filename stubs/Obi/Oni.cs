@@ -7,7 +7,7 @@ namespace Obi
         /// <summary>
         /// One contact between a particle and a collider.
         /// bodyA: the particle's index in the solver (an index into ObiSolver.particleToActor).
-        /// bodyB: the collider's index in ObiSolver.colliders.
+        /// bodyB: the collider's index.
         /// distance: the gap between them (zero or less when touching).
         /// </summary>
         public struct Contact

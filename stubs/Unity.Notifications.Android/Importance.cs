@@ -6,9 +6,6 @@ namespace Unity.Notifications.Android
     /// </summary>
     public enum Importance
     {
-        None,
-        Low,
-        Default,
-        High
+        Default
     }
 }

@@ -6,7 +6,6 @@ namespace Unity.Notifications.Android
     /// </summary>
     public enum NotificationStatus
     {
-        Unavailable,
         Unknown,
         Scheduled,
         Delivered

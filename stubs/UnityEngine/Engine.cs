@@ -29,7 +29,7 @@ namespace UnityEngine
             }
         }
 
-        public bool isActiveAndEnabled
+        internal bool isActiveAndEnabled
         {
             get { return enabledFlag && !destroyed && owner != null && owner.activeInHierarchy; }
         }
@@ -50,7 +50,7 @@ namespace UnityEngine
             return StartCoroutine(methodName, null);
         }
 
-        public Coroutine StartCoroutine(string methodName, object value)
+        internal Coroutine StartCoroutine(string methodName, object value)
         {
             MethodInfo m = Messages.Find(GetType(), methodName, value == null ? 0 : 1) ?? Messages.Find(GetType(), methodName, 1);
             if (m == null)
@@ -77,11 +77,6 @@ namespace UnityEngine
             Engine.StopCoroutines(c => c.owner == this && ReferenceEquals(c.root, routine));
         }
 
-        public void StopCoroutine(Coroutine routine)
-        {
-            Engine.StopCoroutines(c => c == routine);
-        }
-
         public void StopAllCoroutines()
         {
             Engine.StopCoroutines(c => c.owner == this);
@@ -96,26 +91,6 @@ namespace UnityEngine
         {
             Engine.AddInvoke(this, methodName, time, repeatRate);
         }
-
-        public void CancelInvoke()
-        {
-            Engine.CancelInvokes(this, null);
-        }
-
-        public void CancelInvoke(string methodName)
-        {
-            Engine.CancelInvokes(this, methodName);
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            return Engine.IsInvoking(this, methodName);
-        }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
-        }
     }
 
     public sealed class Coroutine : YieldInstruction
@@ -125,7 +100,7 @@ namespace UnityEngine
         internal string methodName;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool done;
-        internal int waitKind;          // 0 next frame, 1 scaled time, 2 fixed update, 3 other coroutine, 4 end of frame
+        internal int waitKind;          // 0 next frame, 1 scaled time, 2 fixed update, 3 other coroutine
         internal int readyFrame;
         internal float resumeAt;
         internal Coroutine waitFor;
@@ -150,10 +125,6 @@ namespace UnityEngine
     }
 
     public sealed class WaitForFixedUpdate : YieldInstruction
-    {
-    }
-
-    public sealed class WaitForEndOfFrame : YieldInstruction
     {
     }
 
@@ -185,7 +156,7 @@ namespace UnityEngine
             waitTime = time;
         }
 
-        public float waitTime { get; set; }
+        internal float waitTime { get; set; }
 
         public override bool keepWaiting
         {
@@ -207,36 +178,6 @@ namespace UnityEngine
         public override void Reset()
         {
             waitUntil = -1f;
-        }
-    }
-
-    public class WaitUntil : CustomYieldInstruction
-    {
-        private readonly Func<bool> predicate;
-
-        public WaitUntil(Func<bool> predicate)
-        {
-            this.predicate = predicate;
-        }
-
-        public override bool keepWaiting
-        {
-            get { return !predicate(); }
-        }
-    }
-
-    public class WaitWhile : CustomYieldInstruction
-    {
-        private readonly Func<bool> predicate;
-
-        public WaitWhile(Func<bool> predicate)
-        {
-            this.predicate = predicate;
-        }
-
-        public override bool keepWaiting
-        {
-            get { return predicate(); }
         }
     }
 
@@ -264,23 +205,13 @@ namespace UnityEngine
             set { fixedStep = value > 0f ? value : 0.0001f; }
         }
 
-        public static float fixedTime
-        {
-            get { return fixedTimeValue; }
-        }
+        internal static float unscaledTime { get; set; }
 
-        public static float unscaledTime { get; internal set; }
-
-        public static float unscaledDeltaTime { get; internal set; }
-
-        public static float realtimeSinceStartup
-        {
-            get { return unscaledTime; }
-        }
+        internal static float unscaledDeltaTime { get; set; }
 
         public static float timeScale { get; set; } = 1f;
 
-        public static int frameCount { get; internal set; }
+        internal static int frameCount { get; set; }
 
         internal static void ResetAll()
         {
@@ -687,9 +618,6 @@ namespace UnityEngine
                     co.waitKind = 3;
                     co.waitFor = other;
                     break;
-                case WaitForEndOfFrame _:
-                    co.waitKind = 4;
-                    break;
                 default:
                     co.waitKind = 0;
                     co.readyFrame = Time.frameCount + 1;
@@ -738,16 +666,6 @@ namespace UnityEngine
         internal static void AddInvoke(MonoBehaviour owner, string method, float time, float rate)
         {
             invokes.Add(new InvokeEntry { owner = owner, method = method, due = Time.time + Math.Max(0f, time), rate = rate });
-        }
-
-        internal static void CancelInvokes(MonoBehaviour owner, string method)
-        {
-            invokes.RemoveAll(i => i.owner == owner && (method == null || i.method == method));
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return invokes.Exists(i => i.owner == owner && i.method == method);
         }
 
         private static void RunInvokes()
@@ -873,7 +791,6 @@ namespace UnityEngine
             RunInvokes();
             DG.Tweening.DOTween.Advance(Time.frameDelta);
             CallOnAll("LateUpdate");
-            ResumeCoroutines(co => co.waitKind == 4);
             RunDestroys();
         }
 

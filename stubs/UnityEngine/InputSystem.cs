@@ -10,8 +10,6 @@ namespace UnityEngine.InputSystem
 {
     public enum InputActionPhase
     {
-        Disabled,
-        Waiting,
         Started,
         Performed,
         Canceled
@@ -19,9 +17,7 @@ namespace UnityEngine.InputSystem
 
     public enum InputActionType
     {
-        Value,
-        Button,
-        PassThrough
+        Value
     }
 
     /// <summary>
@@ -32,7 +28,6 @@ namespace UnityEngine.InputSystem
     public class InputAction
     {
         [SerializeField] private string actionName = "";
-        [NonSerialized] private bool actionEnabled;
 
         public InputAction()
         {
@@ -43,29 +38,9 @@ namespace UnityEngine.InputSystem
             actionName = name ?? "";
         }
 
-        public string name
-        {
-            get { return actionName; }
-        }
-
-        public bool enabled
-        {
-            get { return actionEnabled; }
-        }
-
         public event Action<CallbackContext> started;
         public event Action<CallbackContext> performed;
         public event Action<CallbackContext> canceled;
-
-        public void Enable()
-        {
-            actionEnabled = true;
-        }
-
-        public void Disable()
-        {
-            actionEnabled = false;
-        }
 
         /// <summary>Host: raises the event of that phase (Started, Performed or Canceled).</summary>
         public void Raise(InputActionPhase phase)
@@ -113,9 +88,6 @@ namespace UnityEngine.InputSystem
 
             public InputAction action { get; }
             public InputActionPhase phase { get; }
-            public bool started => phase == InputActionPhase.Started;
-            public bool performed => phase == InputActionPhase.Performed;
-            public bool canceled => phase == InputActionPhase.Canceled;
         }
     }
 
@@ -130,13 +102,11 @@ namespace UnityEngine.InputSystem
     [Serializable]
     public struct InputBinding
     {
-        public string path { get; set; }
     }
 
     [Serializable]
     public struct InputControlScheme
     {
-        public string name { get; set; }
     }
 
     public interface IInputActionCollection : IEnumerable<InputAction>, IEnumerable

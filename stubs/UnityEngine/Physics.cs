@@ -9,23 +9,11 @@ namespace UnityEngine
     public class Collider : Component
     {
         [SerializeField] private bool colliderEnabled = true;
-        [SerializeField] private bool trigger;
 
         public bool enabled
         {
             get { return colliderEnabled; }
             set { colliderEnabled = value; }
-        }
-
-        public bool isTrigger
-        {
-            get { return trigger; }
-            set { trigger = value; }
-        }
-
-        public Rigidbody attachedRigidbody
-        {
-            get { return GetComponentInParent<Rigidbody>(true); }
         }
 
         /// <summary>The collider's box in its transform's local space.</summary>
@@ -57,12 +45,6 @@ namespace UnityEngine
         [SerializeField] private Vector3 boxCenter = Vector3.zero;
         [SerializeField] private Vector3 boxSize = Vector3.one;
 
-        public Vector3 center
-        {
-            get { return boxCenter; }
-            set { boxCenter = value; }
-        }
-
         public Vector3 size
         {
             get { return boxSize; }
@@ -76,53 +58,11 @@ namespace UnityEngine
         }
     }
 
-    public class SphereCollider : Collider
-    {
-        [SerializeField] private Vector3 sphereCenter = Vector3.zero;
-        [SerializeField] private float sphereRadius = 0.5f;
-
-        public Vector3 center
-        {
-            get { return sphereCenter; }
-            set { sphereCenter = value; }
-        }
-
-        public float radius
-        {
-            get { return sphereRadius; }
-            set { sphereRadius = value; }
-        }
-
-        internal override void LocalBox(out Vector3 c, out Vector3 s)
-        {
-            c = sphereCenter;
-            s = Vector3.one * (2f * sphereRadius);
-        }
-    }
-
     public class CapsuleCollider : Collider
     {
         [SerializeField] private Vector3 capsuleCenter = Vector3.zero;
         [SerializeField] private float capsuleRadius = 0.5f;
         [SerializeField] private float capsuleHeight = 2f;
-
-        public Vector3 center
-        {
-            get { return capsuleCenter; }
-            set { capsuleCenter = value; }
-        }
-
-        public float radius
-        {
-            get { return capsuleRadius; }
-            set { capsuleRadius = value; }
-        }
-
-        public float height
-        {
-            get { return capsuleHeight; }
-            set { capsuleHeight = value; }
-        }
 
         internal override void LocalBox(out Vector3 c, out Vector3 s)
         {
@@ -130,10 +70,6 @@ namespace UnityEngine
             float d = 2f * capsuleRadius;
             s = new Vector3(d, Math.Max(d, capsuleHeight), d);
         }
-    }
-
-    public class MeshCollider : Collider
-    {
     }
 
     public enum ForceMode
@@ -148,7 +84,6 @@ namespace UnityEngine
     {
         [SerializeField] private Vector3 linearVelocity;
         [SerializeField] private bool kinematic;
-        [SerializeField] private bool gravity = true;
         [SerializeField] private float bodyMass = 1f;
 
         public Vector3 velocity
@@ -157,29 +92,10 @@ namespace UnityEngine
             set { linearVelocity = value; }
         }
 
-        public bool isKinematic
+        internal bool isKinematic
         {
             get { return kinematic; }
             set { kinematic = value; }
-        }
-
-        /// <summary>Kept as a flag only: the stand-in applies no gravity.</summary>
-        public bool useGravity
-        {
-            get { return gravity; }
-            set { gravity = value; }
-        }
-
-        public float mass
-        {
-            get { return bodyMass; }
-            set { bodyMass = value; }
-        }
-
-        public Vector3 position
-        {
-            get { return transform.position; }
-            set { transform.position = value; }
         }
 
         public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
@@ -206,11 +122,6 @@ namespace UnityEngine
                     break;
             }
         }
-
-        public void MovePosition(Vector3 p)
-        {
-            transform.position = p;
-        }
     }
 
     /// <summary>The argument of OnCollisionEnter/Stay/Exit; the host builds it.</summary>
@@ -221,7 +132,7 @@ namespace UnityEngine
             this.collider = collider;
         }
 
-        public Collider collider { get; }
+        internal Collider collider { get; }
 
         public GameObject gameObject
         {
@@ -231,11 +142,6 @@ namespace UnityEngine
         public Transform transform
         {
             get { return collider == null ? null : collider.transform; }
-        }
-
-        public Rigidbody rigidbody
-        {
-            get { return collider == null ? null : collider.attachedRigidbody; }
         }
     }
 
@@ -307,9 +213,9 @@ namespace UnityEngine
             dir = direction.normalized;
         }
 
-        public Vector3 origin { get; set; }
+        internal Vector3 origin { get; set; }
 
-        public Vector3 direction
+        internal Vector3 direction
         {
             get { return dir; }
             set { dir = value.normalized; }
@@ -324,18 +230,8 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider { get; internal set; }
-        public Vector3 point { get; internal set; }
-        public float distance { get; internal set; }
-
-        public Transform transform
-        {
-            get { return collider == null ? null : collider.transform; }
-        }
-
-        public Rigidbody rigidbody
-        {
-            get { return collider == null ? null : collider.attachedRigidbody; }
-        }
+        internal Vector3 point { get; set; }
+        internal float distance { get; set; }
     }
 
     public struct Bounds
@@ -346,19 +242,13 @@ namespace UnityEngine
             extents = size * 0.5f;
         }
 
-        public Vector3 center { get; set; }
-        public Vector3 extents { get; set; }
+        internal Vector3 center { get; set; }
+        internal Vector3 extents { get; set; }
 
-        public Vector3 size
-        {
-            get { return extents * 2f; }
-            set { extents = value * 0.5f; }
-        }
+        internal Vector3 min => center - extents;
+        internal Vector3 max => center + extents;
 
-        public Vector3 min => center - extents;
-        public Vector3 max => center + extents;
-
-        public void Encapsulate(Vector3 p)
+        internal void Encapsulate(Vector3 p)
         {
             Vector3 mn = Min(min, p);
             Vector3 mx = Max(max, p);
@@ -373,11 +263,6 @@ namespace UnityEngine
             return p.x >= mn.x && p.x <= mx.x && p.y >= mn.y && p.y <= mx.y && p.z >= mn.z && p.z <= mx.z;
         }
 
-        public bool Intersects(Bounds b)
-        {
-            return min.x <= b.max.x && max.x >= b.min.x && min.y <= b.max.y && max.y >= b.min.y && min.z <= b.max.z && max.z >= b.min.z;
-        }
-
         private static Vector3 Min(Vector3 a, Vector3 b) => new Vector3(Math.Min(a.x, b.x), Math.Min(a.y, b.y), Math.Min(a.z, b.z));
         private static Vector3 Max(Vector3 a, Vector3 b) => new Vector3(Math.Max(a.x, b.x), Math.Max(a.y, b.y), Math.Max(a.z, b.z));
     }
@@ -390,7 +275,7 @@ namespace UnityEngine
         }
 
         /// <summary>Nearest hit among enabled colliders of active objects, each seen as its box.</summary>
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
+        internal static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
         {
             hitInfo = default(RaycastHit);
             float best = maxDistance;
@@ -476,27 +361,10 @@ namespace UnityEngine
             { "Grab", 8 }
         };
 
-        public int value { get; set; }
-
         public static int NameToLayer(string layerName)
         {
             return layerName != null && layers.TryGetValue(layerName, out int l) ? l : -1;
         }
-
-        public static string LayerToName(int layer)
-        {
-            foreach (KeyValuePair<string, int> pair in layers)
-            {
-                if (pair.Value == layer)
-                {
-                    return pair.Key;
-                }
-            }
-            return "";
-        }
-
-        public static implicit operator int(LayerMask mask) => mask.value;
-        public static implicit operator LayerMask(int v) => new LayerMask { value = v };
     }
 
     /// <summary>Unity's legacy Input: the host sets the mouse position.</summary>

@@ -1,6 +1,6 @@
 // Stand-in for Unity's audio, animation, particle and rendering components (Animator,
 // AudioSource/AudioClip, ParticleSystem and its modules, Gradient, Renderer family, MeshFilter,
-// Mesh, Material, Sprite, CanvasGroup, ScriptableObject) and the inspector attributes. They keep
+// Mesh, Material, CanvasGroup, ScriptableObject) and the inspector attributes. They keep
 // state that the game and the host can read; nothing is drawn or heard.
 using System;
 using System.Collections.Generic;
@@ -46,18 +46,12 @@ namespace UnityEngine
 
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject
-        {
-            return (T)Activator.CreateInstance(typeof(T), true);
-        }
     }
 
     /// <summary>Keeps parameters, triggers set (and every trigger fired) and the last state played.</summary>
     public class Animator : Behaviour
     {
         private readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-        private readonly Dictionary<string, float> floats = new Dictionary<string, float>();
-        private readonly Dictionary<string, int> ints = new Dictionary<string, int>();
         private readonly HashSet<string> triggers = new HashSet<string>();
         private readonly List<string> fired = new List<string>();
 
@@ -71,35 +65,10 @@ namespace UnityEngine
             return bools.TryGetValue(name, out bool v) && v;
         }
 
-        public void SetFloat(string name, float value)
-        {
-            floats[name] = value;
-        }
-
-        public float GetFloat(string name)
-        {
-            return floats.TryGetValue(name, out float v) ? v : 0f;
-        }
-
-        public void SetInteger(string name, int value)
-        {
-            ints[name] = value;
-        }
-
-        public int GetInteger(string name)
-        {
-            return ints.TryGetValue(name, out int v) ? v : 0;
-        }
-
         public void SetTrigger(string name)
         {
             triggers.Add(name);
             fired.Add(name);
-        }
-
-        public void ResetTrigger(string name)
-        {
-            triggers.Remove(name);
         }
 
         public void Play(string stateName)
@@ -112,12 +81,6 @@ namespace UnityEngine
         public bool GetTrigger(string name)
         {
             return triggers.Contains(name);
-        }
-
-        /// <summary>Host: every SetTrigger call, in order.</summary>
-        public IReadOnlyList<string> firedTriggers
-        {
-            get { return fired; }
         }
 
         /// <summary>Host: the last state given to Play, or null.</summary>
@@ -147,10 +110,8 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         [SerializeField] private AudioClip sourceClip;
-        [SerializeField] private float sourceVolume = 1f;
         [SerializeField] private float sourcePitch = 1f;
         [SerializeField] private bool sourceLoop;
-        [SerializeField] private bool sourceMute;
         private bool playing;
         private float playStart;
         private float oneShotEnd = float.NegativeInfinity;
@@ -161,28 +122,10 @@ namespace UnityEngine
             set { sourceClip = value; }
         }
 
-        public float volume
-        {
-            get { return sourceVolume; }
-            set { sourceVolume = Mathf.Clamp01(value); }
-        }
-
         public float pitch
         {
             get { return sourcePitch; }
             set { sourcePitch = value; }
-        }
-
-        public bool loop
-        {
-            get { return sourceLoop; }
-            set { sourceLoop = value; }
-        }
-
-        public bool mute
-        {
-            get { return sourceMute; }
-            set { sourceMute = value; }
         }
 
         public bool isPlaying
@@ -216,7 +159,7 @@ namespace UnityEngine
             PlayOneShot(clip, 1f);
         }
 
-        public void PlayOneShot(AudioClip clip, float volumeScale)
+        internal void PlayOneShot(AudioClip clip, float volumeScale)
         {
             if (!isActiveAndEnabled || clip == null)
             {
@@ -270,56 +213,6 @@ namespace UnityEngine
             this.colorKeys = (GradientColorKey[])colorKeys.Clone();
             this.alphaKeys = (GradientAlphaKey[])alphaKeys.Clone();
         }
-
-        public Color Evaluate(float time)
-        {
-            Color c = Color.white;
-            if (colorKeys.Length > 0)
-            {
-                c = colorKeys[0].color;
-                for (int i = 0; i < colorKeys.Length; i++)
-                {
-                    if (time <= colorKeys[i].time)
-                    {
-                        if (i == 0)
-                        {
-                            c = colorKeys[0].color;
-                        }
-                        else
-                        {
-                            GradientColorKey a = colorKeys[i - 1];
-                            GradientColorKey b = colorKeys[i];
-                            float span = b.time - a.time;
-                            c = Color.Lerp(a.color, b.color, span <= 0f ? 1f : (time - a.time) / span);
-                        }
-                        break;
-                    }
-                    c = colorKeys[i].color;
-                }
-            }
-            float alpha = 1f;
-            if (alphaKeys.Length > 0)
-            {
-                alpha = alphaKeys[0].alpha;
-                for (int i = 0; i < alphaKeys.Length; i++)
-                {
-                    if (time <= alphaKeys[i].time)
-                    {
-                        if (i > 0)
-                        {
-                            GradientAlphaKey a = alphaKeys[i - 1];
-                            GradientAlphaKey b = alphaKeys[i];
-                            float span = b.time - a.time;
-                            alpha = Mathf.Lerp(a.alpha, b.alpha, span <= 0f ? 1f : (time - a.time) / span);
-                        }
-                        break;
-                    }
-                    alpha = alphaKeys[i].alpha;
-                }
-            }
-            c.a = alpha;
-            return c;
-        }
     }
 
     /// <summary>
@@ -331,7 +224,6 @@ namespace UnityEngine
         [SerializeField] private float mainDuration = 5f;
         [SerializeField] private bool mainLoop = true;
         [SerializeField] private float mainStartLifetime = 5f;
-        [SerializeField] private bool colorEnabled;
         [SerializeField] private Gradient colorGradient;
         [SerializeField] private Color colorConstant = Color.white;
         private bool playing;
@@ -388,7 +280,7 @@ namespace UnityEngine
             Stop(true);
         }
 
-        public void Stop(bool withChildren)
+        internal void Stop(bool withChildren)
         {
             playing = false;
             if (withChildren)
@@ -424,12 +316,6 @@ namespace UnityEngine
                 get { return system.mainLoop; }
                 set { system.mainLoop = value; }
             }
-
-            public float startLifetimeMultiplier
-            {
-                get { return system.mainStartLifetime; }
-                set { system.mainStartLifetime = value; }
-            }
         }
 
         /// <summary>A handle: its setters write through to the particle system.</summary>
@@ -440,12 +326,6 @@ namespace UnityEngine
             internal ColorOverLifetimeModule(ParticleSystem system)
             {
                 this.system = system;
-            }
-
-            public bool enabled
-            {
-                get { return system.colorEnabled; }
-                set { system.colorEnabled = value; }
             }
 
             public MinMaxGradient color
@@ -473,11 +353,10 @@ namespace UnityEngine
                 this.color = color;
             }
 
-            public Gradient gradient { get; set; }
-            public Color color { get; set; }
+            internal Gradient gradient { get; set; }
+            internal Color color { get; set; }
 
             public static implicit operator MinMaxGradient(Gradient gradient) => new MinMaxGradient(gradient);
-            public static implicit operator MinMaxGradient(Color color) => new MinMaxGradient(color);
         }
     }
 
@@ -500,12 +379,6 @@ namespace UnityEngine
         private Material()
         {
         }
-
-        public Color color
-        {
-            get { return materialColor; }
-            set { materialColor = value; }
-        }
     }
 
     public class Mesh : Object
@@ -513,10 +386,6 @@ namespace UnityEngine
         public Mesh()
         {
         }
-    }
-
-    public class Sprite : Object
-    {
     }
 
     /// <summary>material gives this renderer its own copy of the shared material, as Unity does.</summary>
@@ -530,16 +399,6 @@ namespace UnityEngine
         {
             get { return rendererEnabled; }
             set { rendererEnabled = value; }
-        }
-
-        public Material sharedMaterial
-        {
-            get { return shared; }
-            set
-            {
-                shared = value;
-                instance = null;
-            }
         }
 
         public Material material
@@ -571,20 +430,6 @@ namespace UnityEngine
 
     public class SpriteRenderer : Renderer
     {
-        [SerializeField] private Sprite spriteValue;
-        [SerializeField] private Color spriteColor = Color.white;
-
-        public Sprite sprite
-        {
-            get { return spriteValue; }
-            set { spriteValue = value; }
-        }
-
-        public Color color
-        {
-            get { return spriteColor; }
-            set { spriteColor = value; }
-        }
     }
 
     public class MeshFilter : Component
@@ -596,36 +441,9 @@ namespace UnityEngine
             get { return meshValue; }
             set { meshValue = value; }
         }
-
-        public Mesh sharedMesh
-        {
-            get { return meshValue; }
-            set { meshValue = value; }
-        }
     }
 
     public class CanvasGroup : Behaviour
     {
-        [SerializeField] private float groupAlpha = 1f;
-        [SerializeField] private bool groupInteractable = true;
-        [SerializeField] private bool groupBlocksRaycasts = true;
-
-        public float alpha
-        {
-            get { return groupAlpha; }
-            set { groupAlpha = Mathf.Clamp01(value); }
-        }
-
-        public bool interactable
-        {
-            get { return groupInteractable; }
-            set { groupInteractable = value; }
-        }
-
-        public bool blocksRaycasts
-        {
-            get { return groupBlocksRaycasts; }
-            set { groupBlocksRaycasts = value; }
-        }
     }
 }

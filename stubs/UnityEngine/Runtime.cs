@@ -15,7 +15,6 @@ namespace UnityEngine
     public enum LogType
     {
         Error = 0,
-        Assert = 1,
         Warning = 2,
         Log = 3,
         Exception = 4
@@ -24,14 +23,13 @@ namespace UnityEngine
     public interface ILogger
     {
         LogType filterLogType { get; set; }
-        bool logEnabled { get; set; }
         bool IsLogTypeAllowed(LogType logType);
     }
 
     public class Logger : ILogger
     {
         public LogType filterLogType { get; set; } = LogType.Log;
-        public bool logEnabled { get; set; } = true;
+        internal bool logEnabled { get; set; } = true;
 
         public bool IsLogTypeAllowed(LogType logType)
         {
@@ -78,32 +76,17 @@ namespace UnityEngine
             Write(LogType.Log, message);
         }
 
-        public static void Log(object message, Object context)
-        {
-            Write(LogType.Log, message);
-        }
-
         public static void LogWarning(object message)
         {
             Write(LogType.Warning, message);
         }
 
-        public static void LogWarning(object message, Object context)
-        {
-            Write(LogType.Warning, message);
-        }
-
-        public static void LogError(object message)
+        internal static void LogError(object message)
         {
             Write(LogType.Error, message);
         }
 
-        public static void LogError(object message, Object context)
-        {
-            Write(LogType.Error, message);
-        }
-
-        public static void LogException(Exception exception)
+        internal static void LogException(Exception exception)
         {
             Write(LogType.Exception, exception);
         }
@@ -129,12 +112,6 @@ namespace UnityEngine
                 return dataPath;
             }
             set { dataPath = value; }
-        }
-
-        /// <summary>Saves PlayerPrefs, as quitting the player does.</summary>
-        public static void Quit()
-        {
-            PlayerPrefs.Save();
         }
     }
 
@@ -223,17 +200,6 @@ namespace UnityEngine
             values[key] = value;
         }
 
-        public static float GetFloat(string key)
-        {
-            return GetFloat(key, 0f);
-        }
-
-        public static float GetFloat(string key, float defaultValue)
-        {
-            EnsureLoaded();
-            return values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
-        }
-
         public static void SetString(string key, string value)
         {
             EnsureLoaded();
@@ -245,7 +211,7 @@ namespace UnityEngine
             return GetString(key, "");
         }
 
-        public static string GetString(string key, string defaultValue)
+        internal static string GetString(string key, string defaultValue)
         {
             EnsureLoaded();
             return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
@@ -255,12 +221,6 @@ namespace UnityEngine
         {
             EnsureLoaded();
             return values.ContainsKey(key);
-        }
-
-        public static void DeleteKey(string key)
-        {
-            EnsureLoaded();
-            values.Remove(key);
         }
 
         public static void DeleteAll()
@@ -311,27 +271,12 @@ namespace UnityEngine
     /// <summary>Public and [SerializeField] fields; nested [Serializable] classes, arrays and lists.</summary>
     public static class JsonUtility
     {
-        public static string ToJson(object obj)
-        {
-            return ToJson(obj, false);
-        }
-
-        public static string ToJson(object obj, bool prettyPrint)
-        {
-            if (obj == null)
-            {
-                return "";
-            }
-            JsonNode node = Write(obj, obj.GetType(), 0) ?? new JsonObject();
-            return node.ToJsonString(new JsonSerializerOptions { WriteIndented = prettyPrint });
-        }
-
         public static T FromJson<T>(string json)
         {
             return (T)FromJson(json, typeof(T));
         }
 
-        public static object FromJson(string json, Type type)
+        internal static object FromJson(string json, Type type)
         {
             if (string.IsNullOrEmpty(json))
             {
@@ -344,14 +289,6 @@ namespace UnityEngine
             }
             object target = Activator.CreateInstance(type, true);
             return ReadInto(target, o, 0);
-        }
-
-        public static void FromJsonOverwrite(string json, object objectToOverwrite)
-        {
-            if (JsonNode.Parse(json) is JsonObject o)
-            {
-                ReadInto(objectToOverwrite, o, 0);
-            }
         }
 
         private static FieldInfo[] Fields(Type t)
@@ -376,76 +313,6 @@ namespace UnityEngine
         }
 
         private static bool IsList(Type t) => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>);
-
-        private static JsonNode Write(object value, Type type, int depth)
-        {
-            if (depth > 10)
-            {
-                return null;
-            }
-            if (value == null)
-            {
-                if (type == typeof(string))
-                {
-                    return JsonValue.Create("");
-                }
-                if (type.IsArray || IsList(type))
-                {
-                    return new JsonArray();
-                }
-                return type.IsClass && !typeof(Object).IsAssignableFrom(type) ? new JsonObject() : null;
-            }
-            switch (value)
-            {
-                case string s:
-                    return JsonValue.Create(s);
-                case bool b:
-                    return JsonValue.Create(b);
-                case int i:
-                    return JsonValue.Create(i);
-                case long l:
-                    return JsonValue.Create(l);
-                case float f:
-                    return JsonValue.Create(f);
-                case double d:
-                    return JsonValue.Create(d);
-                case Object _:
-                    return null;
-            }
-            Type vt = value.GetType();
-            if (vt.IsEnum)
-            {
-                return JsonValue.Create(Convert.ToInt64(value, CultureInfo.InvariantCulture));
-            }
-            if (vt.IsPrimitive)
-            {
-                return JsonValue.Create(Convert.ToDouble(value, CultureInfo.InvariantCulture));
-            }
-            if (value is IList list && (vt.IsArray || IsList(vt)))
-            {
-                Type et = vt.IsArray ? vt.GetElementType() : vt.GetGenericArguments()[0];
-                JsonArray arr = new JsonArray();
-                foreach (object item in list)
-                {
-                    arr.Add(Write(item, et, depth + 1));
-                }
-                return arr;
-            }
-            JsonObject obj = new JsonObject();
-            foreach (FieldInfo f in Fields(vt))
-            {
-                if (typeof(Delegate).IsAssignableFrom(f.FieldType))
-                {
-                    continue;
-                }
-                JsonNode n = Write(f.GetValue(value), f.FieldType, depth + 1);
-                if (n != null)
-                {
-                    obj[f.Name] = n;
-                }
-            }
-            return obj;
-        }
 
         private static object ReadInto(object target, JsonObject o, int depth)
         {
@@ -528,8 +395,7 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; internal set; }
-        public int buildIndex { get; internal set; }
-        public bool isLoaded => true;
+        internal int buildIndex { get; set; }
     }
 
     /// <summary>Keeps the active scene's name (and index); loading only renames it.</summary>
@@ -546,16 +412,6 @@ namespace UnityEngine.SceneManagement
         public static void SetActiveSceneName(string name)
         {
             active = new Scene { name = name, buildIndex = active.buildIndex };
-        }
-
-        public static void LoadScene(string sceneName)
-        {
-            SetActiveSceneName(sceneName);
-        }
-
-        public static void LoadScene(int sceneBuildIndex)
-        {
-            active = new Scene { name = active.name, buildIndex = sceneBuildIndex };
         }
     }
 }

@@ -23,52 +23,11 @@ namespace UnityEngine.Events
             List.Add(call);
         }
 
-        public void RemoveListener(UnityAction call)
-        {
-            List.Remove(call);
-        }
-
-        public void RemoveAllListeners()
-        {
-            List.Clear();
-        }
-
         public void Invoke()
         {
             foreach (UnityAction a in List.ToArray())
             {
                 a?.Invoke();
-            }
-        }
-    }
-
-    [Serializable]
-    public class UnityEvent<T0>
-    {
-        [NonSerialized] private List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
-
-        private List<UnityAction<T0>> List => listeners ?? (listeners = new List<UnityAction<T0>>());
-
-        public void AddListener(UnityAction<T0> call)
-        {
-            List.Add(call);
-        }
-
-        public void RemoveListener(UnityAction<T0> call)
-        {
-            List.Remove(call);
-        }
-
-        public void RemoveAllListeners()
-        {
-            List.Clear();
-        }
-
-        public void Invoke(T0 arg0)
-        {
-            foreach (UnityAction<T0> a in List.ToArray())
-            {
-                a?.Invoke(arg0);
             }
         }
     }
@@ -101,7 +60,6 @@ namespace UnityEngine.EventSystems
 
     public class EventSystem : UIBehaviour
     {
-        public static EventSystem current { get; set; }
     }
 
     public class BaseEventData
@@ -119,8 +77,6 @@ namespace UnityEngine.EventSystems
         }
 
         public Vector2 position { get; set; }
-        public Vector2 pressPosition { get; set; }
-        public Vector2 delta { get; set; }
     }
 }
 
@@ -146,14 +102,7 @@ namespace UnityEngine.UI
 
     public class Image : MaskableGraphic
     {
-        [SerializeField] private Sprite imageSprite;
         [SerializeField] private float imageFill = 1f;
-
-        public Sprite sprite
-        {
-            get { return imageSprite; }
-            set { imageSprite = value; }
-        }
 
         public float fillAmount
         {
