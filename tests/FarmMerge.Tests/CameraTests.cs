@@ -17,11 +17,6 @@ namespace FarmMerge.Tests
             return go.transform;
         }
 
-        private static void Near(Vector3 expected, Vector3 actual)
-        {
-            Assert.True(Vector3.Distance(expected, actual) < 0.01f, "expected " + expected + ", got " + actual);
-        }
-
         /// <summary>
         /// The farm camera (offset 0, 8, -6, fast easing) beside the farmer, the second player,
         /// the GameManager holding the inputs and the game UI, and the points the moves frame.

@@ -46,11 +46,6 @@ namespace FarmMerge.Tests
             stick.OnPointerDown(new PointerEventData(null) { position = new Vector2(x, y) });
         }
 
-        private static void Near(Vector3 expected, Vector3 actual)
-        {
-            Assert.True(Vector3.Distance(expected, actual) < 0.01f, "expected " + expected + ", got " + actual);
-        }
-
         // ---------------------------------------------------------------- job 2: walking
 
         [Fact]
