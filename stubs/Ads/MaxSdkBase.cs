@@ -10,21 +10,9 @@ public class MaxSdkBase
     /// </summary>
     public class AdInfo
     {
-        public string AdUnitIdentifier { get; set; }
-
         public string AdFormat { get; set; }
 
-        public string NetworkName { get; set; }
-
-        public string NetworkPlacement { get; set; }
-
-        public string Placement { get; set; }
-
-        public string CreativeIdentifier { get; set; }
-
         public double Revenue { get; set; }
-
-        public string RevenuePrecision { get; set; }
 
         public AdInfo()
         {

@@ -18,24 +18,12 @@ namespace DG.Tweening
 
     public enum Ease
     {
-        Unset,
-        Linear,
-        InSine,
-        OutSine,
-        InOutSine,
-        InQuad,
-        OutQuad,
-        InOutQuad,
-        InCubic,
-        OutCubic,
-        InOutCubic
+        OutQuad
     }
 
     public enum RotateMode
     {
-        Fast,
-        FastBeyond360,
-        WorldAxisAdd
+        Fast
     }
 
     public abstract class Tween
@@ -87,34 +75,10 @@ namespace DG.Tweening
             Apply(Evaluate(ease, 1f));
         }
 
+        /// <summary>OutQuad, the only ease there is.</summary>
         internal static float Evaluate(Ease ease, float t)
         {
-            switch (ease)
-            {
-                case Ease.Linear:
-                    return t;
-                case Ease.InSine:
-                    return 1f - (float)Math.Cos(t * Math.PI / 2);
-                case Ease.OutSine:
-                    return (float)Math.Sin(t * Math.PI / 2);
-                case Ease.InOutSine:
-                    return -0.5f * ((float)Math.Cos(Math.PI * t) - 1f);
-                case Ease.InQuad:
-                    return t * t;
-                case Ease.InOutQuad:
-                    return t < 0.5f ? 2f * t * t : -1f + (4f - 2f * t) * t;
-                case Ease.InCubic:
-                    return t * t * t;
-                case Ease.OutCubic:
-                    {
-                        float u = t - 1f;
-                        return u * u * u + 1f;
-                    }
-                case Ease.InOutCubic:
-                    return t < 0.5f ? 4f * t * t * t : (t - 1f) * (2f * t - 2f) * (2f * t - 2f) + 1f;
-                default:
-                    return -t * (t - 2f);
-            }
+            return -t * (t - 2f);
         }
     }
 
@@ -160,7 +124,7 @@ namespace DG.Tweening
         }
 
         /// <summary>Kills the tweens whose id or target is the given object; returns how many.</summary>
-        public static int Kill(object targetOrId, bool complete = false)
+        public static int Kill(object targetOrId)
         {
             int count = 0;
             foreach (Tween t in tweens.ToArray())
@@ -172,11 +136,6 @@ namespace DG.Tweening
                 t.killed = true;
                 tweens.Remove(t);
                 count++;
-                if (complete)
-                {
-                    t.Finish();
-                    t.onComplete?.Invoke();
-                }
             }
             return count;
         }
@@ -258,29 +217,8 @@ namespace DG.Tweening
         public static Tweener DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
         {
             Quaternion startRot = Quaternion.identity;
-            Vector3 startEuler = Vector3.zero;
-            Tweener t = new Tweener(() =>
-            {
-                startRot = target.rotation;
-                startEuler = target.eulerAngles;
-            }, e =>
-            {
-                switch (mode)
-                {
-                    case RotateMode.Fast:
-                        target.rotation = Quaternion.SlerpUnclamped(startRot, Quaternion.Euler(endValue), e);
-                        break;
-                    case RotateMode.FastBeyond360:
-                        target.rotation = Quaternion.Euler(Vector3.LerpUnclamped(startEuler, endValue, e));
-                        break;
-                    case RotateMode.WorldAxisAdd:
-                        target.rotation = Quaternion.Euler(endValue * e) * startRot;
-                        break;
-                    default:
-                        target.rotation = startRot * Quaternion.Euler(endValue * e);
-                        break;
-                }
-            });
+            Tweener t = new Tweener(() => startRot = target.rotation,
+                e => target.rotation = Quaternion.SlerpUnclamped(startRot, Quaternion.Euler(endValue), e));
             return Start(t, duration, target);
         }
 
@@ -311,7 +249,7 @@ namespace DG.Tweening
         {
             if (t != null)
             {
-                t.ease = ease == Ease.Unset ? Ease.OutQuad : ease;
+                t.ease = ease;
             }
             return t;
         }

@@ -1,6 +1,6 @@
 // Stand-in for the Joystick Pack asset (Joystick, FloatingJoystick, VariableJoystick): the input
-// is (pointer position - joystick position) / radius, clamped to the unit circle, zero inside the
-// dead zone, and back to zero on pointer up.
+// is (pointer position - joystick position) / radius, clamped to the unit circle, and back to zero
+// on pointer up.
 using UnityEngine;
 using UnityEngine.EventSystems;
 
@@ -8,9 +8,6 @@ public class Joystick : MonoBehaviour, IPointerDownHandler, IDragHandler, IPoint
 {
     /// <summary>Pointer distance, in screen pixels, that gives a full input.</summary>
     public float radius = 100f;
-
-    /// <summary>Inputs shorter than this read as zero.</summary>
-    public float deadZone = 0f;
 
     private Vector2 input = Vector2.zero;
 
@@ -37,9 +34,8 @@ public class Joystick : MonoBehaviour, IPointerDownHandler, IDragHandler, IPoint
         if (magnitude > 1f)
         {
             value = value / magnitude;
-            magnitude = 1f;
         }
-        input = magnitude > deadZone ? value : Vector2.zero;
+        input = value;
     }
 
     public virtual void OnPointerUp(PointerEventData eventData)

@@ -15,22 +15,15 @@ namespace Obi
         public delegate void CollisionCallback(ObiSolver solver, ObiCollisionEventArgs contacts);
 
         /// <summary>
-        /// Which actor a solver particle belongs to, and its index inside that actor.
+        /// Which actor a solver particle belongs to.
         /// </summary>
         public class ParticleInActor
         {
             public ObiActor actor;
 
-            public int indexInActor;
-
-            public ParticleInActor()
-            {
-            }
-
-            public ParticleInActor(ObiActor actor, int indexInActor)
+            public ParticleInActor(ObiActor actor)
             {
                 this.actor = actor;
-                this.indexInActor = indexInActor;
             }
         }
 

@@ -7,21 +7,17 @@ namespace Obi
         /// <summary>
         /// One contact between a particle and a collider.
         /// bodyA: the particle's index in the solver (an index into ObiSolver.particleToActor).
-        /// bodyB: the collider's index.
         /// distance: the gap between them (zero or less when touching).
         /// </summary>
         public struct Contact
         {
             public int bodyA;
 
-            public int bodyB;
-
             public float distance;
 
-            public Contact(int bodyA, int bodyB, float distance)
+            public Contact(int bodyA, float distance)
             {
                 this.bodyA = bodyA;
-                this.bodyB = bodyB;
                 this.distance = distance;
             }
         }

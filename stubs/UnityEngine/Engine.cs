@@ -47,19 +47,13 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(string methodName)
         {
-            return StartCoroutine(methodName, null);
-        }
-
-        internal Coroutine StartCoroutine(string methodName, object value)
-        {
-            MethodInfo m = Messages.Find(GetType(), methodName, value == null ? 0 : 1) ?? Messages.Find(GetType(), methodName, 1);
+            MethodInfo m = Messages.Find(GetType(), methodName, 0);
             if (m == null)
             {
                 Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
                 return null;
             }
-            object[] args = m.GetParameters().Length == 0 ? null : new[] { value };
-            IEnumerator routine = m.Invoke(this, args) as IEnumerator;
+            IEnumerator routine = m.Invoke(this, null) as IEnumerator;
             if (routine == null)
             {
                 return null;
@@ -100,10 +94,9 @@ namespace UnityEngine
         internal string methodName;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool done;
-        internal int waitKind;          // 0 next frame, 1 scaled time, 2 fixed update, 3 other coroutine
+        internal int waitKind;          // 0 next frame, 1 scaled time, 2 fixed update
         internal int readyFrame;
         internal float resumeAt;
-        internal Coroutine waitFor;
 
         internal Coroutine()
         {
@@ -207,8 +200,6 @@ namespace UnityEngine
 
         internal static float unscaledTime { get; set; }
 
-        internal static float unscaledDeltaTime { get; set; }
-
         public static float timeScale { get; set; } = 1f;
 
         internal static int frameCount { get; set; }
@@ -221,7 +212,6 @@ namespace UnityEngine
             inFixedStep = false;
             fixedStep = 0.02f;
             unscaledTime = 0f;
-            unscaledDeltaTime = 0f;
             timeScale = 1f;
             frameCount = 0;
         }
@@ -331,15 +321,8 @@ namespace UnityEngine
         /// <summary>Exceptions thrown by game code called from the engine (logged as Unity does).</summary>
         public static readonly List<Exception> Exceptions = new List<Exception>();
 
-        /// <summary>When true, exceptions thrown by game code propagate instead of being logged.</summary>
-        public static bool ThrowExceptions { get; set; }
-
         internal static void Report(Exception e)
         {
-            if (ThrowExceptions)
-            {
-                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e).Throw();
-            }
             Exceptions.Add(e);
             Debug.LogException(e);
         }
@@ -466,7 +449,6 @@ namespace UnityEngine
             {
                 List<GameObject> subtree = new List<GameObject>();
                 Collect(go, subtree);
-                bool wasActive = go.activeInHierarchy;
                 Transform parent = go.transform.parentTransform;
                 foreach (GameObject g in subtree)
                 {
@@ -486,7 +468,6 @@ namespace UnityEngine
                 }
                 go.transform.parentTransform = null;
                 objects.RemoveAll(o => o.destroyed);
-                _ = wasActive;
             }
             else if (obj is Component comp)
             {
@@ -604,7 +585,6 @@ namespace UnityEngine
 
         private static void SetWait(Coroutine co, object y)
         {
-            co.waitFor = null;
             switch (y)
             {
                 case WaitForSeconds w:
@@ -613,10 +593,6 @@ namespace UnityEngine
                     break;
                 case WaitForFixedUpdate _:
                     co.waitKind = 2;
-                    break;
-                case Coroutine other:
-                    co.waitKind = 3;
-                    co.waitFor = other;
                     break;
                 default:
                     co.waitKind = 0;
@@ -654,8 +630,6 @@ namespace UnityEngine
                     return Time.frameCount >= co.readyFrame;
                 case 1:
                     return Time.frameTime >= co.resumeAt;
-                case 3:
-                    return co.waitFor == null || co.waitFor.done;
                 default:
                     return false;
             }
@@ -751,7 +725,7 @@ namespace UnityEngine
                 CallOnAll("FixedUpdate");
                 foreach (Rigidbody rb in AllComponents<Rigidbody>())
                 {
-                    if (!rb.isKinematic && rb.gameObject.activeInHierarchy)
+                    if (rb.gameObject.activeInHierarchy)
                     {
                         rb.transform.position += rb.velocity * dt;
                     }
@@ -768,7 +742,6 @@ namespace UnityEngine
         public static void Step(float seconds = 0.02f)
         {
             Time.frameCount++;
-            Time.unscaledDeltaTime = seconds;
             Time.unscaledTime += seconds;
             Time.frameDelta = seconds * Time.timeScale;
             Time.frameTime += Time.frameDelta;

@@ -119,10 +119,6 @@ namespace UnityEngine
         private readonly Transform ownTransform;
         private string tagValue = "Untagged";
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name) : this(name, true)
         {
         }
@@ -422,7 +418,7 @@ namespace UnityEngine
         }
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
@@ -472,12 +468,6 @@ namespace UnityEngine
             set { localRot = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
         }
 
-        internal Vector3 eulerAngles
-        {
-            get { return rotation.eulerAngles; }
-            set { rotation = Quaternion.Euler(value); }
-        }
-
         public Vector3 localEulerAngles
         {
             get { return localRot.eulerAngles; }
@@ -487,7 +477,6 @@ namespace UnityEngine
         public Vector3 forward
         {
             get { return rotation * Vector3.forward; }
-            set { rotation = Quaternion.LookRotation(value); }
         }
 
         public Transform parent
@@ -616,11 +605,6 @@ namespace UnityEngine
             Vector3 v = Quaternion.Inverse(rotation) * (p - position);
             return new Vector3(Div(v.x, s.x), Div(v.y, s.y), Div(v.z, s.z));
         }
-
-        public IEnumerator GetEnumerator()
-        {
-            return children.ToArray().GetEnumerator();
-        }
     }
 
     public class UnityException : Exception
@@ -641,14 +625,7 @@ namespace UnityEngine
             {
                 throw new ArgumentException("The Object you want to instantiate is null.");
             }
-            GameObject sourceGo = original as GameObject ?? (original as Component)?.gameObject;
-            if (sourceGo == null)
-            {
-                Object copy = (Object)Activator.CreateInstance(original.GetType(), true);
-                CopyFields(original, copy, new Dictionary<object, object>(), 0);
-                copy.name = original.name + "(Clone)";
-                return copy;
-            }
+            GameObject sourceGo = (GameObject)original;
             Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             GameObject root = new GameObject(sourceGo.name + "(Clone)", false);
             BuildHierarchy(sourceGo, root, map);
@@ -669,10 +646,6 @@ namespace UnityEngine
             if (sourceGo.activeSelf)
             {
                 root.SetActive(true);
-            }
-            if (original is Component oc)
-            {
-                return (Object)map[oc];
             }
             return root;
         }

@@ -74,17 +74,12 @@ namespace UnityEngine
 
     public enum ForceMode
     {
-        Force = 0,
-        Acceleration = 5,
-        Impulse = 1,
         VelocityChange = 2
     }
 
     public class Rigidbody : Component
     {
         [SerializeField] private Vector3 linearVelocity;
-        [SerializeField] private bool kinematic;
-        [SerializeField] private float bodyMass = 1f;
 
         public Vector3 velocity
         {
@@ -92,35 +87,9 @@ namespace UnityEngine
             set { linearVelocity = value; }
         }
 
-        internal bool isKinematic
+        public void AddForce(Vector3 force, ForceMode mode)
         {
-            get { return kinematic; }
-            set { kinematic = value; }
-        }
-
-        public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
-        {
-            if (kinematic)
-            {
-                return;
-            }
-            float dt = Time.fixedDeltaTime;
-            float m = bodyMass > 0f ? bodyMass : 1f;
-            switch (mode)
-            {
-                case ForceMode.VelocityChange:
-                    linearVelocity += force;
-                    break;
-                case ForceMode.Impulse:
-                    linearVelocity += force / m;
-                    break;
-                case ForceMode.Acceleration:
-                    linearVelocity += force * dt;
-                    break;
-                default:
-                    linearVelocity += force * (dt / m);
-                    break;
-            }
+            linearVelocity += force;
         }
     }
 
@@ -147,8 +116,8 @@ namespace UnityEngine
 
     public static class Screen
     {
-        public static int width { get; set; } = 1080;
-        public static int height { get; set; } = 1920;
+        public static int width { get; } = 1080;
+        public static int height { get; } = 1920;
     }
 
     public class Camera : Behaviour
@@ -230,8 +199,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider { get; internal set; }
-        internal Vector3 point { get; set; }
-        internal float distance { get; set; }
     }
 
     public struct Bounds
@@ -290,7 +257,7 @@ namespace UnityEngine
                 {
                     best = t;
                     found = true;
-                    hitInfo = new RaycastHit { collider = c, point = ray.GetPoint(t), distance = t };
+                    hitInfo = new RaycastHit { collider = c };
                 }
             }
             return found;
@@ -354,10 +321,6 @@ namespace UnityEngine
         private static readonly Dictionary<string, int> layers = new Dictionary<string, int>
         {
             { "Default", 0 },
-            { "TransparentFX", 1 },
-            { "Ignore Raycast", 2 },
-            { "Water", 4 },
-            { "UI", 5 },
             { "Grab", 8 }
         };
 

@@ -37,23 +37,17 @@ namespace UnityEngine
         {
             height = 8f;
         }
-
-        public SpaceAttribute(float height)
-        {
-            this.height = height;
-        }
     }
 
     public class ScriptableObject : Object
     {
     }
 
-    /// <summary>Keeps parameters, triggers set (and every trigger fired) and the last state played.</summary>
+    /// <summary>Keeps parameters, triggers set and the last state played.</summary>
     public class Animator : Behaviour
     {
         private readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         private readonly HashSet<string> triggers = new HashSet<string>();
-        private readonly List<string> fired = new List<string>();
 
         public void SetBool(string name, bool value)
         {
@@ -68,13 +62,11 @@ namespace UnityEngine
         public void SetTrigger(string name)
         {
             triggers.Add(name);
-            fired.Add(name);
         }
 
         public void Play(string stateName)
         {
             lastStatePlayed = stateName;
-            playedStates.Add(stateName);
         }
 
         /// <summary>Host: whether the trigger is set (not consumed: there is no state machine).</summary>
@@ -85,9 +77,6 @@ namespace UnityEngine
 
         /// <summary>Host: the last state given to Play, or null.</summary>
         public string lastStatePlayed { get; private set; }
-
-        /// <summary>Host: every state given to Play, in order.</summary>
-        public readonly List<string> playedStates = new List<string>();
     }
 
     public class AudioClip : Object
@@ -156,11 +145,6 @@ namespace UnityEngine
 
         public void PlayOneShot(AudioClip clip)
         {
-            PlayOneShot(clip, 1f);
-        }
-
-        internal void PlayOneShot(AudioClip clip, float volumeScale)
-        {
             if (!isActiveAndEnabled || clip == null)
             {
                 return;
@@ -225,7 +209,6 @@ namespace UnityEngine
         [SerializeField] private bool mainLoop = true;
         [SerializeField] private float mainStartLifetime = 5f;
         [SerializeField] private Gradient colorGradient;
-        [SerializeField] private Color colorConstant = Color.white;
         private bool playing;
         private float playStart;
 
@@ -330,12 +313,8 @@ namespace UnityEngine
 
             public MinMaxGradient color
             {
-                get { return new MinMaxGradient { gradient = system.colorGradient, color = system.colorConstant }; }
-                set
-                {
-                    system.colorGradient = value.gradient;
-                    system.colorConstant = value.color;
-                }
+                get { return new MinMaxGradient(system.colorGradient); }
+                set { system.colorGradient = value.gradient; }
             }
         }
 
@@ -344,17 +323,9 @@ namespace UnityEngine
             public MinMaxGradient(Gradient gradient)
             {
                 this.gradient = gradient;
-                color = Color.white;
-            }
-
-            public MinMaxGradient(Color color)
-            {
-                gradient = null;
-                this.color = color;
             }
 
             internal Gradient gradient { get; set; }
-            internal Color color { get; set; }
 
             public static implicit operator MinMaxGradient(Gradient gradient) => new MinMaxGradient(gradient);
         }
@@ -362,8 +333,6 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        [SerializeField] private Color materialColor = Color.white;
-
         /// <summary>Host: a material of that name.</summary>
         public Material(string name)
         {
@@ -373,7 +342,6 @@ namespace UnityEngine
         public Material(Material source)
         {
             name = source.name;
-            materialColor = source.materialColor;
         }
 
         private Material()

@@ -29,14 +29,9 @@ namespace UnityEngine
     public class Logger : ILogger
     {
         public LogType filterLogType { get; set; } = LogType.Log;
-        internal bool logEnabled { get; set; } = true;
 
         public bool IsLogTypeAllowed(LogType logType)
         {
-            if (!logEnabled)
-            {
-                return false;
-            }
             if (logType == LogType.Exception)
             {
                 return true;
@@ -395,23 +390,16 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; internal set; }
-        internal int buildIndex { get; set; }
     }
 
-    /// <summary>Keeps the active scene's name (and index); loading only renames it.</summary>
+    /// <summary>Keeps the active scene's name.</summary>
     public static class SceneManager
     {
-        private static Scene active = new Scene { name = "SampleScene", buildIndex = 0 };
+        private static Scene active = new Scene { name = "SampleScene" };
 
         public static Scene GetActiveScene()
         {
             return active;
-        }
-
-        /// <summary>Host: names the active scene.</summary>
-        public static void SetActiveSceneName(string name)
-        {
-            active = new Scene { name = name, buildIndex = active.buildIndex };
         }
     }
 }
