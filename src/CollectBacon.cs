@@ -27,9 +27,8 @@ namespace FarmMerge
 
         void Awake()
         {
-            // This setup only runs if a CollectBacon instance has already updated, so on the first
-            // scene load the singleton is not assigned here.
-            if (ativeCollect)
+            // Only the collector, the instance that holds the bacon list, sets up the singleton.
+            if (baconObject.Count > 0)
             {
                 if (Instance == null)
                 {

@@ -24,9 +24,9 @@ namespace FarmMerge
         #region unity methods
         void Awake()
         {
-            // Awake only sets up the singleton and the saved count after some instance has updated
-            // once, because ativeCollect is static and starts out false.
-            if (ativeCollect)
+            // Only the collector, the instance that holds the milk list, sets up the singleton and
+            // the saved count.
+            if (milkObject.Count > 0)
             {
                 if (Instance == null)
                 {

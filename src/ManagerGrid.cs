@@ -26,8 +26,11 @@ namespace FarmMerge
         // Start is called before the first frame update
         void Start()
         {
-            SpwanObjects();
-            if(valueBlock != 0)
+            if(valueBlock == 0)
+            {
+                SpwanObjects();
+            }
+            else
             {
                 valueBlockText.text = valueBlock.ToString();
             }
@@ -67,8 +70,8 @@ namespace FarmMerge
         }
 
         /// <summary>
-        /// countableUnlock grows once per entry of objectsSpwan, nulls included, so a plot with 3
-        /// entries advances the shared count by 3.
+        /// Hides the unlock object at countableUnlock, shows objectsSpwan and advances the shared
+        /// count once per entry of objectsSpwan, nulls included.
         /// </summary>
         private void SpwanObjects()
         {
@@ -86,8 +89,7 @@ namespace FarmMerge
             }
             for(int i = 0; i < ManagerUnlockArea.Instance.objectUnlock.Count; i++)
             {
-                // Only the entry at the current countableUnlock is hidden; later indices can match
-                // too, because the count rises inside the loop.
+                // Only the entry at the current countableUnlock is hidden.
                 if(i == ManagerUnlockArea.Instance.countableUnlock)
                 {
                     ManagerUnlockArea.Instance.objectUnlock[i].SetActive(false);
@@ -99,14 +101,14 @@ namespace FarmMerge
                         }
                         ManagerUnlockArea.Instance.countableUnlock++;
                     }
+                    break;
                 }
             }
         }
 
         public void FinishBuy()
         {
-            // SpwanObjects runs again here, after Start already ran it, so the unlock count moves
-            // again on purchase.
+            // A priced block opens its area here, when bought.
             SpwanObjects();
             Save();
             DestroyBuy();

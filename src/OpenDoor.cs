@@ -47,6 +47,7 @@ namespace FarmMerge{
             // skipped, not queued.
             if(!audioSource.isPlaying){
                 audioSource.clip = openDoor;
+                audioSource.Play();
 
                 StartCoroutine(CameraController.Instance.gm.ObjectActive(audioSource.gameObject, 0.5f, true));
             }
@@ -62,6 +63,7 @@ namespace FarmMerge{
             
             if(!audioSource.isPlaying){
                 audioSource.clip = closeDoor;
+                audioSource.Play();
                 
                 StartCoroutine(CameraController.Instance.gm.ObjectActive(audioSource.gameObject, 0.5f, true));
             }

@@ -33,8 +33,8 @@ namespace FarmMerge
 
         void Update ()
         {
-            Attack ();
             CheckIndex ();
+            Attack ();
         }
 
         public int GetNearVehicleIndex (List<EnemyController> checkDistanciaEnemys, Vector3 comparePos)

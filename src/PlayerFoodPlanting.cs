@@ -18,7 +18,7 @@ public class PlayerFoodPlanting : MonoBehaviour
 	[SerializeField]
 	private GameObject menssegerUI;
 
-	private GameObject[] numberSlotsFree;
+	[SerializeField] private GameObject[] numberSlotsFree;
 
 	[SerializeField]
 	private float speedPlantation;

@@ -118,31 +118,31 @@ namespace FarmMerge
             
             else if (StorePlayer.Instance.countableHand == 5)
             {
-                // The speed is saved before BuyVelocityPlayer lowers it, so the stored
-                // VelocityPlayer lags one purchase behind the value in memory.
-                SaveVelocityPlayer();
+                // The upgrade is counted and saved before BuyVelocityPlayer shows it and lights the
+                // neons, and the speed is saved once BuyVelocityPlayer has lowered it.
+                valueUpgradeVelocity += 1;
+                SaveUpgradeVelocityPlayer();
                 BuyVelocityPlayer();
+                SaveVelocityPlayer();
                 // No balance check is made here; numbCoins is reduced whatever its current value
                 // and can go negative.
                 GameManager.Instance.numbCoins -= 250;
-                valueUpgradeVelocity += 1;
-                SaveUpgradeVelocityPlayer();
             }
             else if (StorePlayer.Instance.countableHand == 7)
             {
-                SaveVelocityPlayer();
-                BuyVelocityPlayer();
-                GameManager.Instance.numbCoins -= 2500;
                 valueUpgradeVelocity += 1;
                 SaveUpgradeVelocityPlayer();    
+                BuyVelocityPlayer();
+                SaveVelocityPlayer();
+                GameManager.Instance.numbCoins -= 2500;
             }
             else
             {
-                SaveVelocityPlayer();
-                BuyVelocityPlayer();
-                GameManager.Instance.numbCoins -= 7000;
                 valueUpgradeVelocity += 1;
                 SaveUpgradeVelocityPlayer();    
+                BuyVelocityPlayer();
+                SaveVelocityPlayer();
+                GameManager.Instance.numbCoins -= 7000;
             }
             
             // All three coin labels are refreshed together so every screen shows the same balance.

@@ -9,8 +9,7 @@ namespace FarmMerge
 {
     /// <summary>
     /// Drags one animal inside the pen with physics forces and keeps it inside the pen's x and z
-    /// bounds. One instance is kept as Instance; any later copy destroys its own GameObject in
-    /// Awake.
+    /// bounds. The first one to wake is kept as Instance.
     /// </summary>
     public partial class TapToMerge : MonoBehaviour
     {
@@ -49,16 +48,10 @@ namespace FarmMerge
         private void Awake()
         {
 
-            // The first TapToMerge to wake becomes Instance. A second one reaching the next check
-            // is destroyed, so a scene only keeps the animal that woke first.
+            // The first TapToMerge to wake becomes Instance; every animal and item keeps its own.
             if (Instance == null)
             {
                 Instance = this;
-            }
-
-            if (Instance != this)
-            {
-                Destroy(gameObject);
             }
 
         }

@@ -92,6 +92,19 @@ namespace FarmMerge.Tests
         }
 
         [Fact]
+        public void LeavingAWorkAreaClearsItsFlag()
+        {
+            (GameManager _, PlayerFoodPlanting planting) = Planting();
+            planting.saveSeeds = 1;
+            GameObject water = Obj("Water", "AreaWater");
+            Trigger(planting.gameObject, "OnTriggerEnter", water);
+            Assert.True(planting.isAtiveWater);
+            Trigger(planting.gameObject, "OnTriggerExit", water);
+            Assert.False(planting.isAtiveWater);
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        [Fact]
         public void PlantationButtonHandlersToggleExclusively()
         {
             GameObject go = Obj("Buttons");
@@ -164,7 +177,7 @@ namespace FarmMerge.Tests
         }
 
         [Fact]
-        public void PlayerEnteringTheStoreHidesItsCeilingOtherTagsDoNothing()
+        public void PlayerEnteringTheStoreTogglesItsCeilingOtherTagsDoNothing()
         {
             GameObject ceiling = Obj("CellingLoja");
             GameObject door = Obj("StoreDoor");
@@ -172,8 +185,11 @@ namespace FarmMerge.Tests
             Load(ceiling, door);
             Trigger(door, "OnTriggerEnter", Obj("Cow", "Cow"));
             Assert.True(ceiling.activeSelf);
-            Trigger(door, "OnTriggerEnter", Obj("Farmer", "Player"));
+            GameObject farmer = Obj("Farmer", "Player");
+            Trigger(door, "OnTriggerEnter", farmer);
             Assert.False(ceiling.activeSelf);
+            Trigger(door, "OnTriggerEnter", farmer);
+            Assert.True(ceiling.activeSelf);
             Assert.Empty(Engine.Exceptions);
         }
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using TMPro;
 using UnityEngine;
 using Xunit;
@@ -64,9 +65,10 @@ namespace FarmMerge.Tests
             return area;
         }
 
-        private ManagerGrid Plot(int price, GameObject next)
+        /// <summary>A plot inside the unlock object that it opens, as a scene holds it.</summary>
+        private ManagerGrid Plot(int price, GameObject next, GameObject unlock)
         {
-            GameObject go = Obj("Plot");
+            GameObject go = Obj("Plot", null, unlock);
             GameObject label = Obj("Price", null, go);
             Add<TextMeshPro>(label);
             Obj("Visual", null, go);
@@ -80,14 +82,16 @@ namespace FarmMerge.Tests
         }
 
         [Fact]
-        public void FarmerOnAPricedPlotPaysOnceAndTheUnlockStaysOpenAfterARestart()
+        public void FarmerOnAPricedPlotPaysOnceAndOpensOneUnlockThatStaysOpenAfterARestart()
         {
             GameManager gm = Farm(100);
             List<GameObject> locks = Objects(5, true);
-            ManagerUnlockArea area = UnlockArea(locks);
+            UnlockArea(locks);
             GameObject next = Obj("NextPlot");
-            ManagerGrid grid = Plot(30, next);
+            ManagerGrid grid = Plot(30, next, locks[0]);
             GameObject label = grid.transform.GetChild(0).gameObject;
+            Assert.All(locks, l => Assert.True(l.activeSelf));
+            Assert.False(next.activeSelf);
             Trigger(grid.gameObject, "OnTriggerEnter", farmer);
             grid.SendMessage("OnCollisionStay", new Collision(farmer.GetComponent<Collider>()));
             Assert.Equal(70, gm.numbCoins);
@@ -98,16 +102,17 @@ namespace FarmMerge.Tests
             Run(0.02f);
             Assert.True(grid == null && label == null);
             Assert.True(next.activeSelf);
-            Assert.Equal(area.countableUnlock, PlayerPrefs.GetInt("countableUnlock"));
-            Assert.All(locks, l => Assert.False(l.activeSelf));
+            Assert.Equal(1, PlayerPrefs.GetInt("countableUnlock"));
+            Assert.Equal(new[] { false, true, true, true, true }, locks.Select(l => l.activeSelf));
 
             Restart();
             gm = Farm();
             locks = Objects(5, true);
             UnlockArea(locks);
-            Run(0.02f);
+            grid = Plot(30, Obj("NextPlot"), locks[0]);
             Assert.Equal(70, gm.numbCoins);
-            Assert.All(locks, l => Assert.False(l.activeSelf));
+            Assert.Equal(new[] { false, true, true, true, true }, locks.Select(l => l.activeSelf));
+            Assert.False(grid.gameObject.activeInHierarchy);
             Assert.Empty(Engine.Exceptions);
         }
 
@@ -117,8 +122,9 @@ namespace FarmMerge.Tests
         public void APlotIsBoughtOnlyWithAtLeastItsPriceInCoins(int coins, int after)
         {
             GameManager gm = Farm(coins);
-            UnlockArea(Objects(5, true));
-            ManagerGrid grid = Plot(30, Obj("NextPlot"));
+            List<GameObject> locks = Objects(5, true);
+            UnlockArea(locks);
+            ManagerGrid grid = Plot(30, Obj("NextPlot"), locks[0]);
             Trigger(grid.gameObject, "OnTriggerEnter", farmer);
             Run(0.02f);
             Assert.Equal(after, gm.numbCoins);
@@ -159,13 +165,14 @@ namespace FarmMerge.Tests
         }
 
         [Fact]
-        public void OpeningTheDoorSetsTheAnimatorAndTheSoundAndSwitchesTheDoorOffAfter1Point3Seconds()
+        public void OpeningTheDoorSetsTheAnimatorAndPlaysTheSoundAndSwitchesTheDoorOffAfter1Point3Seconds()
         {
             Farm();
             (GameObject door, AudioClip open, _) = Door();
             OpenDoor.OnOpenDoor();
             Assert.True(door.GetComponent<Animator>().GetBool(Constants.animatorOpenDoor));
             Assert.Same(open, door.GetComponent<AudioSource>().clip);
+            Assert.True(door.GetComponent<AudioSource>().isPlaying);
             Run(1.2f);
             Assert.True(door.activeSelf);
             Run(0.2f);
@@ -190,6 +197,7 @@ namespace FarmMerge.Tests
             OpenDoor.OnCloseDoor();
             Assert.True(door.GetComponent<Animator>().GetBool(Constants.animatorCloseDoor));
             Assert.Same(playing ? music : close, audio.clip);
+            Assert.True(audio.isPlaying);
             Run(1.4f);
             Assert.False(door.activeSelf);
         }
@@ -359,10 +367,11 @@ namespace FarmMerge.Tests
         [InlineData(false, false)]
         [InlineData(false, true)]
         [InlineData(true, false)]
-        public void TheFarmerTouchingAnItemUntagsItAndTakesItOffTheListUnlessHeld(bool bacon, bool held)
+        public void AtTheFirstStartTheFarmerTouchingAnItemUntagsItAndTakesItOffTheListUnlessHeld(bool bacon, bool held)
         {
             GameManager gm = Farm();
             GameObject item = Milk(Vector3.zero, bacon);
+            GameObject other = Milk(new Vector3(2, 0, 0), bacon);
             if (bacon)
             {
                 Add<LerpBacon>(item);
@@ -371,16 +380,16 @@ namespace FarmMerge.Tests
             {
                 Add<LerpMilk>(item);
             }
-            Load(Collector(gm, bacon).gameObject, item);
+            Component area = Collector(gm, bacon, item, other);
+            Load(area.gameObject, item, other);
             Run(0.02f);
-            // A collecting area switched on once a collector has run becomes the shared one.
-            Component area = Collector(gm, bacon, item);
-            Load(area.gameObject);
+            Assert.True(item != null && other != null);
             item.GetComponent<TapToMerge>().active = held;
             Trigger(item, "OnTriggerEnter", farmer);
             List<GameObject> list = bacon ? CollectBacon.Instance.baconObject : CollectMilk.Instance.milkObject;
             Assert.Same(area, bacon ? CollectBacon.Instance : CollectMilk.Instance);
             Assert.Equal(held, list.Contains(item));
+            Assert.Contains(other, list);
             Assert.Equal("Untagged", item.tag);
             Assert.Equal(0, item.layer);
             Assert.Empty(Engine.Exceptions);

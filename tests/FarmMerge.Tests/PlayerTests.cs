@@ -214,9 +214,9 @@ namespace FarmMerge.Tests
         // ---------------------------------------------------------------- job 4: auto attack
 
         /// <summary>The farmer with PlayerAttack at the origin and enemies under EnemyManager.</summary>
-        private PlayerAttack Arena(params Vector3[] enemies)
+        private PlayerAttack Arena(bool animations, params Vector3[] enemies)
         {
-            Farmer(animations: false);
+            Farmer(animations: animations);
             PlayerAttack attack = Add<PlayerAttack>(player, ("objectSword", sword), ("timeSword", 0.8f));
             GameObject manager = Obj("EnemyManager");
             Add<EnemyManager>(manager);
@@ -232,24 +232,11 @@ namespace FarmMerge.Tests
             return attack;
         }
 
-        /// <summary>
-        /// Lists the enemies while the farmer plants (they spawn once cutting begins), then ends
-        /// planting. Listed outside planting, Update's Attack reads the target before CheckIndex
-        /// sets it and throws every frame (a fault of PlayerAttack.cs, reported).
-        /// </summary>
-        private static void ListWhilePlanting(PlayerAttack attack)
-        {
-            PlayerController.isPlanting = true;
-            attack.AddList();
-            Engine.Step();
-            PlayerController.isPlanting = false;
-        }
-
         [Fact]
         public void AutoAttackAimsAtTheNearestLurkingEnemyAndSwings()
         {
-            PlayerAttack attack = Arena(new Vector3(0f, 0f, 3f), new Vector3(0.3f, 0f, 0f));
-            ListWhilePlanting(attack);
+            PlayerAttack attack = Arena(true, new Vector3(0f, 0f, 3f), new Vector3(0.3f, 0f, 0f));
+            attack.AddList();
             Assert.Equal(2, attack.enemys.Count);
             Assert.False(sword.activeSelf);
             Engine.Step();
@@ -264,7 +251,7 @@ namespace FarmMerge.Tests
         [Fact]
         public void AddListDoesNotListAnEnemyTwice()
         {
-            PlayerAttack attack = Arena(new Vector3(0f, 0f, 3f));
+            PlayerAttack attack = Arena(true, new Vector3(0f, 0f, 3f));
             attack.AddList();
             GameObject late = Obj("Late", "enemy", EnemyManager.Instance.gameObject);
             Add<EnemyController>(late);
@@ -276,8 +263,8 @@ namespace FarmMerge.Tests
         [Fact]
         public void SwordWaitsForItsCooldown()
         {
-            PlayerAttack attack = Arena(new Vector3(0.3f, 0f, 0f));
-            ListWhilePlanting(attack);
+            PlayerAttack attack = Arena(true, new Vector3(0.3f, 0f, 0f));
+            attack.AddList();
             Engine.Step();
             Assert.True(sword.activeSelf);
             sword.SetActive(false);
@@ -293,8 +280,8 @@ namespace FarmMerge.Tests
         [InlineData(0.3f, true, false)]
         public void SwordSwingsOnlyWithinReachAndNotWhilePlanting(float distance, bool planting, bool swings)
         {
-            PlayerAttack attack = Arena(new Vector3(distance, 0f, 0f));
-            ListWhilePlanting(attack);
+            PlayerAttack attack = Arena(!planting, new Vector3(distance, 0f, 0f));
+            attack.AddList();
             PlayerController.isPlanting = planting;
             Run(0.1f);
             Assert.Equal(swings, sword.activeSelf);
@@ -305,7 +292,7 @@ namespace FarmMerge.Tests
         [InlineData("Cow", true)]
         public void OnlyAnEnemyLeavingTheTriggerIsSwitchedOff(string tag, bool stays)
         {
-            Arena();
+            Arena(true);
             GameObject other = Obj("Other", tag);
             Load(other);
             Trigger(player, "OnTriggerExit", other);

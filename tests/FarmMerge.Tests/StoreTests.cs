@@ -162,6 +162,7 @@ namespace FarmMerge.Tests
             Assert.Equal(speed ? 1.865f : 2f, store.valueSpeedPlayer, 3);
             Assert.Equal(speed ? 6f : 5f, PlayerController.Instance.speed);
             Assert.Equal(speed ? 1 : 0, PlayerPrefs.GetInt("UpgradeVelocityPlayer"));
+            Assert.Equal(speed ? 1 : 0, Get<GameObject[]>(StooreNeon.instance, "neons").Count(n => n.activeSelf));
             Assert.Equal(speed ? 0 : handAfter, PlayerPrefs.GetInt("CountableHand"));
         }
 
