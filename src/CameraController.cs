@@ -197,7 +197,7 @@ namespace FarmMerge{
         void BackLerp(){
 
             // Below level 11 the camera eases toward playerTwo; from level 11 on it eases toward
-            // player. Both branches still compare against playerTwo for completion.
+            // player. Each branch checks completion against the player it eases toward.
             if(gm.level < 11){
 
                 // Each step moves the fraction smoft * deltaTime of the remaining distance. With
@@ -209,9 +209,9 @@ namespace FarmMerge{
 
                 this.gameObject.GetComponent<SkillStarterCheckPoint>().enabled = false;
                 
-                // Exact Vector3 equality compares within Unity's small tolerance. Because the Lerp
-                // never quite arrives, this may take a long time to become true.
-                if(playerTwo.transform.position == transform.position - new Vector3(offsetX, offsetY, offsetZ)){
+                // The Lerp never quite arrives, and stalls at float precision, so the ease counts
+                // as done within a tenth of a unit.
+                if(Vector3.Distance(playerTwo.transform.position, transform.position - new Vector3(offsetX, offsetY, offsetZ)) < 0.1f){
                     ativeLerpCalculate = true;
                     return;
                 }
@@ -222,7 +222,7 @@ namespace FarmMerge{
                 
                 transform.rotation = Quaternion.Euler(rotationX, rotationX, 0);
 
-                if(playerTwo.transform.position == transform.position - new Vector3(offsetX, offsetY, offsetZ)){
+                if(Vector3.Distance(player.transform.position, transform.position - new Vector3(offsetX, offsetY, offsetZ)) < 0.1f){
                     ativeLerpCalculate = true;
                     return;
                 }
@@ -434,13 +434,22 @@ namespace FarmMerge{
             
             gm.playerInputs.SetActive(false);
 
-            // After the one-second wait, only one Lerp step is taken. The coroutine ends without
-            // restoring input.
+            // After the one-second wait the camera eases to the store a step a frame, then gives
+            // control back.
             yield return new WaitForSeconds(1f);
 
-            transform.position = Vector3.Lerp(transform.position, new Vector3(storeMilk.transform.position.x + 5, storeMilk.transform.position.y + 2.8f, storeMilk.transform.position.z - 5f),8 * Time.deltaTime);
+            Vector3 store = new Vector3(storeMilk.transform.position.x + 5, storeMilk.transform.position.y + 2.8f, storeMilk.transform.position.z - 5f);
 
-            transform.rotation = Quaternion.Euler(17, -25, 0);
+            while(Vector3.Distance(transform.position, store) > 0.1f){
+
+                transform.position = Vector3.Lerp(transform.position, store,8 * Time.deltaTime);
+
+                transform.rotation = Quaternion.Euler(17, -25, 0);
+
+                yield return null;
+            }
+
+            BackPlayer();
         }
 
         /// <summary>

@@ -71,9 +71,12 @@ namespace FarmMerge
 
                 foreach (GameObject bacon in baconObject)
                 {
-                    // Items stop falling only while stopArrowMilk is 1. Since this field is never
-                    // assigned in this class, it stays 0 and every item keeps falling.
-                    bacon.GetComponent<TapToMerge>().fall = stopArrowMilk != 1;
+                    // Items are held from falling while stopArrowMilk is 1; otherwise the grab zone
+                    // and the arrow set fall, and leaving the zone keeps it off.
+                    if (stopArrowMilk == 1)
+                    {
+                        bacon.GetComponent<TapToMerge>().fall = false;
+                    }
                 }
               
             }

@@ -66,7 +66,11 @@ namespace FarmMerge
 
                 foreach (GameObject liters in milkObject)
                 {
-                    liters.GetComponent<TapToMerge>().fall = stopArrowMilk != 1;
+                    // As for bacon: held while stopArrowMilk is 1, else left to the grab zone.
+                    if (stopArrowMilk == 1)
+                    {
+                        liters.GetComponent<TapToMerge>().fall = false;
+                    }
                 }
 
                 #region specificscenes

@@ -66,13 +66,10 @@ namespace FarmMerge
         {
             if (enemys.Count > 0)
             {
-                // Inactive enemies are pruned only once more than six are listed, so the nearest
-                // target can be a disabled enemy.
-                if (enemys.Count > 6)
-                    CheckList ();
+                // Inactive enemies are pruned first, since GetNearVehicleIndex does not skip them.
+                CheckList ();
 
                 i = GetNearVehicleIndex (enemys, transform.position);
-                // GetNearVehicleIndex does not skip inactive entries.
                 if (enemys.Count > 0)
                     target = enemys[i].transform;
             }
@@ -108,9 +105,8 @@ namespace FarmMerge
 
         void CheckList ()
         {
-            // Forward removal skips the next element after each removal; it is caught on a later
-            // frame.
-            for (int i = 0; i < enemys.Count; i++)
+            // Walks backwards so a removal does not skip the next element.
+            for (int i = enemys.Count - 1; i >= 0; i--)
             {
                 if (enemys[i].gameObject.activeSelf == false)
                     enemys.Remove (enemys[i]);

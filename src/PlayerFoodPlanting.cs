@@ -138,7 +138,7 @@ public class PlayerFoodPlanting : MonoBehaviour
 		areapig = true;
 		speedPlantation = 0.07f;
 		gm.GetComponent<Animator>().SetBool("run2", value: true);
-		if (gm.model[0] != null)
+		if (gm.model.Length != 0 && gm.model[0] != null)
 		{
 			Camera.main.GetComponent<AudioSource>().Stop();
 			Camera.main.GetComponent<AudioSource>().PlayOneShot(gm.addFoodModel[1]);
@@ -181,7 +181,8 @@ public class PlayerFoodPlanting : MonoBehaviour
 		{
 			for (int i = 0; i < numberSlotsFree.Length; i++)
 			{
-				if (numberSlotsFree[i].transform.position == gm.tagPlantation.position || numberSlotsFree[i] == null)
+				// An empty slot entry, or no plantation since the pig area was left, marks nothing.
+				if (numberSlotsFree[i] != null && gm.tagPlantation != null && numberSlotsFree[i].transform.position == gm.tagPlantation.position)
 				{
 					numberSlotsFree[i].GetComponent<SlotsGoals>().isFree = false;
 				}

@@ -60,7 +60,8 @@ namespace FarmMerge
                 }
                 else
                 {
-                    if (isPlayer)
+                    // A player crop stays off the Grab layer until ReturnTag makes it Food.
+                    if (isPlayer && !gameObject.CompareTag("Food"))
                     {
                         gameObject.layer = LayerMask.NameToLayer("Default");
                         gameObject.tag = "Untagged";

@@ -351,6 +351,7 @@ namespace FarmMerge
                 valueUpgradeHealper *= 3;
                 textValueHealper.text = MoneyConvert.Convert(valueUpgradeHealper);
                 textValueUpgradeHealper.text = MoneyConvert.Convert(valueUpgradeHealper + 500);
+                PlayerPrefs.SetString("HelperUpdated", "False");
             }
             else
             {
@@ -358,14 +359,14 @@ namespace FarmMerge
                 SaveContableClick();
                 textValueUpgradeHealper.text = "MAX";
                 buttonUpgrade.gameObject.SetActive(false);
+                // Only the last upgrade makes the next LoadBuy treat the helper as fully upgraded
+                // and select textUpgrades[2].
+                PlayerPrefs.SetString("HelperUpdated", "True");
             }
 
             particleUpHelper.Play();
             arrow.SetActive(false);
             buttonAdsUpgrade.SetActive(true);
-            // Set regardless of level, so the next LoadBuy treats the helper as fully upgraded and
-            // selects textUpgrades[2].
-            PlayerPrefs.SetString("HelperUpdated", "True");
             CheckCoins();
         }
 
@@ -382,7 +383,7 @@ namespace FarmMerge
                 valueUpgradeHealperAreaPig *= 3;
                 textValueHealperAreaPig.text = MoneyConvert.Convert(valueUpgradeHealperAreaPig);
                 textValueUpgradeHealperAreaPig.text = MoneyConvert.Convert(valueUpgradeHealperAreaPig + 500);
-
+                PlayerPrefs.SetString("storeHelperAreaPig", "False");
             }
             else
             {
@@ -390,12 +391,12 @@ namespace FarmMerge
                 SaveContableClickAreaPig();
                 textValueUpgradeHealperAreaPig.text = "MAX";
                 buttonUpgradeAreaPig.gameObject.SetActive(false);
+                PlayerPrefs.SetString("storeHelperAreaPig", "True");
             }
 
             particleUpHelperAreaPig.Play();
             arrow.SetActive(false);
             buttonAdsUpgradeAreaPig.SetActive(true);
-            PlayerPrefs.SetString("storeHelperAreaPig", "True");
             CheckCoins();
         }
 
@@ -606,10 +607,13 @@ namespace FarmMerge
             UIBarnStorePlayer.SetActive(false);
             SoundManager.Play("Botao");
 
-            // FindObjectOfType throws if no GameManager or ItemPool exists; AtiveStore guards the
-            // ItemPool case but this does not.
+            // FindObjectOfType throws if no GameManager exists; the ItemPool is guarded as in
+            // AtiveStore.
             FindObjectOfType<GameManager>().playerInMarket = false;
-            FindObjectOfType<ItemPool>().canHit.SetActive(true);
+            if (FindObjectOfType<ItemPool>())
+            {
+                FindObjectOfType<ItemPool>().canHit.SetActive(true);
+            }
             handTap.SetActive(false);
         }
 
@@ -677,7 +681,8 @@ namespace FarmMerge
                 textValueUpgrade.color = Color.white;
             }
 
-            // Helper One
+            // Helper One: the saved level comes back, or the inspector's when none is saved.
+            savebuyHealper = PlayerPrefs.GetInt("SaveBuyHealper", savebuyHealper);
             if (PlayerPrefs.GetString("HelperUpdated").Equals("True"))
             {
                 arrow.SetActive(true);
@@ -704,13 +709,13 @@ namespace FarmMerge
                 helperObject.SetActive(true);
                 textUpgrades[0].SetActive(false);
                 textUpgrades[1].SetActive(false);
-                // savebuyHealper is never read back from prefs here, so this uses its serialized
-                // value; it must be 1 or 2 to index textUpgrades.
+                // The level must be 1 or 2 to index textUpgrades.
                 textUpgrades[savebuyHealper].SetActive(true);
                 buttonBuy.gameObject.SetActive(false);
             }
 
             // Helper AreaPig
+            savebuyHealperAreaPig = PlayerPrefs.GetInt("SaveBuyHealperAreaPig", savebuyHealperAreaPig);
             if (PlayerPrefs.GetString("storeHelperAreaPig").Equals("True"))
             {
                 arrow.SetActive(true);

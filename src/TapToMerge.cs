@@ -76,9 +76,11 @@ namespace FarmMerge
             if (activatedMerge)
             {
                 velocity = rb.velocity;
-                // This runs every frame while activatedMerge is true, so the same handlers are
-                // added again each frame. EndPressed removes one copy per call.
+                // This runs every frame while activatedMerge is true, so each handler is removed
+                // before it is added and stays subscribed once; EndPressed removes that copy.
+                mouseClick.started -= MousePressed;
                 mouseClick.started += MousePressed;
+                mouseClick.canceled -= EndPressed;
                 mouseClick.canceled += EndPressed;
             }
 
@@ -94,9 +96,8 @@ namespace FarmMerge
 
 
                 this.GetComponent<BoxCollider>().enabled = false;
-                // The += moves the joystick canvas itself by (0.7, 0, -0.5) every frame, and the
-                // animal then follows it. The offset builds up for as long as active stays true.
-                this.transform.position = canvasJoystick.transform.position += new Vector3(0.7f, 0, -0.5f);
+                // The animal is held at (0.7, 0, -0.5) from the joystick canvas, which stays put.
+                this.transform.position = canvasJoystick.transform.position + new Vector3(0.7f, 0, -0.5f);
 
                 backJoystick.SetActive(false);
                 canvasJoystick.transform.SetParent(null);

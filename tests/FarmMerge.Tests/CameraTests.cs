@@ -97,8 +97,39 @@ namespace FarmMerge.Tests
             CameraController cc = Rig(true, level);
             playerTwo.transform.position = new Vector3(5f, 0f, 0f);
             cc.BackPlayer();
-            Run(1f);
-            Near(new Vector3(x, 8f, -6f), cc.transform.position);
+            Run(0.06f);
+            Assert.True(Vector3.Distance(new Vector3(x, 8f, -6f), cc.transform.position) < 2f);
+            Run(0.5f);
+            Assert.True(cc.ativeLerpCalculate);
+        }
+
+        [Fact]
+        public void WithTheDefaultEasingTheCameraStillHandsOverToTheFollow()
+        {
+            CameraController cc = Rig(true);
+            cc.smoft = 0.05f;
+            playerTwo.transform.position = new Vector3(5f, 0f, 0f);
+            cc.BackPlayer();
+            Run(100f);
+            Assert.True(cc.ativeLerpCalculate);
+        }
+
+        [Fact]
+        public void TutorialMilkCameraReachesTheStoreThenGivesControlBack()
+        {
+            CameraController cc = Rig(true);
+            PlayerPrefs.SetInt(Constants.serializedSaveTutorial, 1);
+            cc.gameObject.AddComponent<FeedTheCow>();
+            cc.AnimationCamTutotialMilk();
+            Assert.False(inputs.activeSelf);
+            for (int i = 0; i < 200 && !inputs.activeSelf; i++)
+            {
+                Engine.Step();
+            }
+            Assert.True(inputs.activeSelf);
+            Assert.True(cc.startMerge);
+            Assert.True(Vector3.Distance(new Vector3(45f, 2.8f, -5f), cc.transform.position) < 0.11f);
+            Assert.Empty(Engine.Exceptions);
         }
 
         [Theory]

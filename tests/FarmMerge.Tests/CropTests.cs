@@ -8,8 +8,10 @@ namespace FarmMerge.Tests
 {
     public class CropTests : HostTest
     {
-        [Fact]
-        public void CropGrowsOnceToGrabbableFoodAndSpawnsOneMovedCopy()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void CropGrowsOnceToGrabbableFoodAndSpawnsOneMovedCopy(bool isPlayer)
         {
             GameObject field = Obj("Field");
             GameObject crop = Obj("Crop", null, field);
@@ -17,7 +19,7 @@ namespace FarmMerge.Tests
             spot.transform.position = new Vector3(1f, 0f, 2f);
             Animator anim = Add<Animator>(crop);
             Food food = Add<Food>(crop, ("objectVisual", new[] { anim }));
-            SpwanFood spawn = Add<SpwanFood>(crop, ("anim", anim), ("objectSpwan", Obj("Corn", "Food")), ("positionSpwan", spot.transform));
+            SpwanFood spawn = Add<SpwanFood>(crop, ("anim", anim), ("objectSpwan", Obj("Corn", "Food")), ("positionSpwan", spot.transform), ("isPlayer", isPlayer));
             Load(field, crop, spot);
             food.Growth();
             spawn.StartGrowth();
@@ -68,10 +70,16 @@ namespace FarmMerge.Tests
             Assert.Equal(seeds, gm.isCollisionFood || gm.isCollisionFisherman || gm.isColisionCuter);
         }
 
-        [Fact]
-        public void PigAreaSlowsPlantingAndPlaysThePetSoundUntilLeft()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void PigAreaSlowsPlantingAndPlaysThePetSoundUntilLeft(bool seeds)
         {
             (GameManager gm, PlayerFoodPlanting planting) = Planting();
+            if (!seeds)
+            {
+                gm.model = new GameObject[0];
+            }
             int pet = -1;
             SpawnnerPet.OnPetEat = i => pet = i;
             GameObject area = Obj("AreaPig", "Area_pig");
@@ -81,9 +89,10 @@ namespace FarmMerge.Tests
 
             Trigger(planting.gameObject, "OnTriggerEnter", area);
             Assert.Equal(0.07f, Get<float>(planting, "speedPlantation"));
-            Assert.Same(gm.addFoodModel[1], Camera.main.GetComponent<AudioSource>().oneShots.Single());
-            Assert.Equal(0, pet);
+            Assert.Equal(seeds ? new[] { gm.addFoodModel[1] } : new AudioClip[0], Camera.main.GetComponent<AudioSource>().oneShots);
+            Assert.Equal(seeds ? 0 : -1, pet);
             Assert.True(gm.GetComponent<Animator>().GetBool("run2"));
+            Assert.Equal(1, Get<int>(planting, "stopTutorial"));
 
             Trigger(planting.gameObject, "OnTriggerExit", area);
             Assert.Equal(0.5f, Get<float>(planting, "speedPlantation"));
@@ -99,6 +108,19 @@ namespace FarmMerge.Tests
             GameObject water = Obj("Water", "AreaWater");
             Trigger(planting.gameObject, "OnTriggerEnter", water);
             Assert.True(planting.isAtiveWater);
+            Trigger(planting.gameObject, "OnTriggerExit", water);
+            Assert.False(planting.isAtiveWater);
+
+            GameObject slot = Obj("Slot");
+            SlotsGoals goal = Add<SlotsGoals>(slot, ("isFree", true));
+            Set(planting, "numberSlotsFree", new[] { slot, null });
+            GameObject field = Obj("Field", "AreaPlantation");
+            Trigger(planting.gameObject, "OnTriggerEnter", field);
+            Trigger(planting.gameObject, "OnTriggerExit", field);
+            Assert.False(goal.isFree);
+            Assert.False(planting.isPlantation);
+            Trigger(planting.gameObject, "OnTriggerExit", Obj("AreaPig", "Area_pig"));
+            Trigger(planting.gameObject, "OnTriggerEnter", water);
             Trigger(planting.gameObject, "OnTriggerExit", water);
             Assert.False(planting.isAtiveWater);
             Assert.Empty(Engine.Exceptions);

@@ -347,20 +347,26 @@ namespace FarmMerge.Tests
             Assert.True(CollectMilk.ativeCollect);
         }
 
-        [Fact]
-        public void TheGrabZoneSwitchesTheMilkOnWhenItEntersAndOffWhenItLeaves()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void TheGrabZoneSwitchesTheItemsOnWhenItEntersAndOffWhenItLeaves(bool bacon)
         {
             GameManager gm = Farm();
-            GameObject item = Milk(Vector3.zero);
-            CollectMilk collect = (CollectMilk)Collector(gm, false, item);
-            Load(collect.gameObject, item);
+            GameObject item = Milk(Vector3.zero, bacon);
+            GameObject far = Milk(new Vector3(0, 0, 4), bacon);
+            Component collect = Collector(gm, bacon, item, far);
+            Load(collect.gameObject, item, far);
+            Behaviour collects = (Behaviour)item.GetComponent(collect.GetType());
             GameObject grab = Obj("GrabZone", "Grab");
             Trigger(collect.gameObject, "OnTriggerEnter", grab);
-            Assert.True(item.GetComponent<TapToMerge>().fall && item.GetComponent<CollectMilk>().enabled);
+            Assert.True(item.GetComponent<TapToMerge>().fall && collects.enabled);
             Assert.False(ArrowManager.Instance.offArrow);
             Trigger(collect.gameObject, "OnTriggerExit", grab);
-            Assert.False(item.GetComponent<TapToMerge>().fall || item.GetComponent<CollectMilk>().enabled);
+            Assert.False(item.GetComponent<TapToMerge>().fall || collects.enabled);
             Assert.True(ArrowManager.Instance.offArrow);
+            Run(0.04f);
+            Assert.False(far.GetComponent<TapToMerge>().fall);
         }
 
         [Theory]

@@ -299,6 +299,18 @@ namespace FarmMerge.Tests
             Assert.Equal(stays, other.activeSelf);
         }
 
+        [Fact]
+        public void ASwitchedOffEnemyIsNoLongerAimedAt()
+        {
+            PlayerAttack attack = Arena(true, new Vector3(0.3f, 0f, 0f), new Vector3(0f, 0f, 3f));
+            attack.AddList();
+            Trigger(player, "OnTriggerExit", attack.enemys[0].gameObject);
+            Run(0.1f);
+            Assert.False(sword.activeSelf);
+            Assert.Single(attack.enemys);
+            Assert.Empty(Engine.Exceptions);
+        }
+
         // ---------------------------------------------------------------- job 5: life
 
         /// <summary>The farmer with LifePlayer (life 1, 0.01 a frame), the game controller and the hit camera.</summary>

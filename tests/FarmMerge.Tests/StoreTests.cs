@@ -70,6 +70,22 @@ namespace FarmMerge.Tests
             Assert.Empty(Engine.Exceptions);
         }
 
+        [Theory]
+        [InlineData("", 0)]
+        [InlineData("AreaPig", 1)]
+        public void AfterOneHelperUpgradeARestartStillOffersTheLastOne(string area, int panel)
+        {
+            StoreBarn store = Barn(Farm(10000));
+            Call(store, "BuyHealper" + area);
+            Call(store, "BuyUpgradeHelper" + area);
+            Engine.Reset();
+            store = Barn(Farm(null));
+            GameObject[] levels = Get<GameObject[]>(store, "textUpgrades" + area);
+            Assert.True(levels[1].activeSelf);
+            Assert.False(levels[2].activeSelf);
+            Assert.True(Get<GameObject[]>(store, "valueEmptyCoins")[panel].activeSelf);
+        }
+
         [Fact]
         public void SeedsArePaidWithSeedStockAndTheStoreCloses()
         {
@@ -90,6 +106,20 @@ namespace FarmMerge.Tests
             Run(0.04f);
             Assert.Equal(Color.red, Get<TMP_Text>(store, "textValueSeeds").color);
             Balance(gm, 0);
+        }
+
+        [Fact]
+        public void TheStoreClosesInASceneWithoutAnItemPool()
+        {
+            PlayerPrefs.SetInt("TutorialStore", 1);
+            StoreBarn store = Barn(Farm(0));
+            UnityEngine.Object.Destroy(GameObject.Find("Pool"));
+            Run(0.02f);
+            StoreBarn.OnAtiveStore();
+            Assert.True(Shown(store, "handTap"));
+            store.DesativeStore();
+            Assert.False(Shown(store, "handTap"));
+            Assert.False(Shown(store, "UIBarnStorePlayer"));
         }
 
         [Theory]
