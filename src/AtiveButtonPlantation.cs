@@ -27,11 +27,13 @@ namespace FarmMerge
         }
 
         /// <summary>
-        /// Hides the buttons but leaves the flags as they were, so the next toggle may set a button
-        /// back to hidden.
+        /// Hides the buttons and clears their flags, so the next toggle shows a button again.
         /// </summary>
         public void DesativeButtons()
         {
+            ativePlantation = false;
+            ativeWater = false;
+            ativeCut = false;
             buttonAtivePlantation.SetActive(false);
             buttonAtiveWater.SetActive(false);
             buttonAtiveCut.SetActive(false);

@@ -7,8 +7,9 @@ namespace FarmMerge
     public partial class CowUnlock : MonoBehaviour
     {
         /// <summary>
-        /// Waits delay seconds, then moves the object along dir for half of duration, with speed
-        /// rising linearly from 0 to 15 units per second.
+        /// Waits delay seconds, then moves the object along dir for duration, with speed rising
+        /// linearly from 0 to 15 units per second over the first half and falling back over the
+        /// second.
         /// </summary>
         private IEnumerator MoveCoroutine(float duration, Vector3 dir, float delay)
         {
@@ -17,22 +18,21 @@ namespace FarmMerge
             float startTime = Time.time;
             float currentSpeed = 0f;
             Vector3 oriPos = base.transform.position;
-            while (Time.time - startTime < halfDuration)
+            while (Time.time - startTime < duration)
             {
                 float t = Mathf.Clamp01((Time.time - startTime) / halfDuration);
-                // This test repeats the loop condition, so the else branch never runs and speed
-                // only rises; the move never slows down.
                 if (Time.time - startTime < halfDuration)
                 {
                     currentSpeed = 15f * t;
                 }
                 else
                 {
+                    t = Mathf.Clamp01((Time.time - startTime - halfDuration) / halfDuration);
                     currentSpeed = 15f * (1f - t);
                 }
 
-                // Speed scales by frame time, so distance is about 15 * halfDuration / 2; duration
-                // 2 gives halfDuration 1 and about 7.5 units.
+                // Speed scales by frame time, so distance is about 15 * duration / 2; duration 2
+                // gives about 15 units.
                 oriPos += dir * currentSpeed * Time.deltaTime;
                 base.transform.position = oriPos;
                 yield return null;

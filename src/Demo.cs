@@ -15,6 +15,9 @@ public class Demo : MonoBehaviour
 
     bool stopReward = false;
 
+	// The rewarded ad's listener, removed again when the roulette is destroyed.
+	Action<bool> adCompleted;
+
 	/// <summary>
 	/// Reference to the picker wheel
 	/// </summary>
@@ -166,7 +169,7 @@ public class Demo : MonoBehaviour
 				stopReward = true;
 				RewardedAds.Show ();
 				
-				RewardedAds.Completed += (ok) => {
+				RewardedAds.Completed += adCompleted = (ok) => {
 					if (animButton.gameObject.activeSelf == false)
 					{
 						MoveToPoint.ins.ResetPoint();
@@ -187,5 +190,10 @@ public class Demo : MonoBehaviour
 				}
 			}
 		}
+	}
+
+	private void OnDestroy()
+	{
+		RewardedAds.Completed -= adCompleted;
 	}
 }

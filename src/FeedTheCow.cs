@@ -123,7 +123,11 @@ namespace FarmMerge{
                     // Clears notFood three seconds after leaving.
                     Invoke(nameof(DesativeFood), 3f);
 
-                    CameraController.Instance.stopTarget = false;
+                    // Only the spot that took the camera's stopTarget releases it.
+                    if(stopTarget){
+                        CameraController.Instance.stopTarget = false;
+                        stopTarget = false;
+                    }
                 
                 }
             }

@@ -90,8 +90,11 @@ namespace FarmMerge{
             
             if(other.gameObject.CompareTag("Player")){
                 
-                // Any player exit clears the flag, even if another spot set it.
-                StoreDeliveryController.Instance.stopTarget = false;
+                // Only the spot that set the flag clears it.
+                if(stopTarget){
+                    StoreDeliveryController.Instance.stopTarget = false;
+                    stopTarget = false;
+                }
 
             }
         }

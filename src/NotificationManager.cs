@@ -61,9 +61,8 @@ namespace FarmMerge
                 }
                 else
                 {
-                    // The id from this second send is not captured, so the stored id still points
-                    // at the first notification.
-                    AndroidNotificationCenter.SendNotification(notification, "channel_id");
+                    // The id of this second send is the one stored.
+                    id = AndroidNotificationCenter.SendNotification(notification, "channel_id");
 
                     PlayerPrefs.SetInt(nameof(DataManager.Instance.ativeNotification), id);
                 }

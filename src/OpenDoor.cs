@@ -22,8 +22,7 @@ namespace FarmMerge{
         
         void Start()
         {
-            // Subscribes to static events. OnDestroy nulls them instead of unsubscribing, which
-            // drops every other door's handlers too.
+            // Subscribes to static events; OnDestroy removes only this door's handlers.
             OnCloseDoor += CloseDoorAnimator;
 
             OnOpenDoor += OpenDoorAnimator;
@@ -71,8 +70,8 @@ namespace FarmMerge{
         }
 
         private void OnDestroy() {
-            OnOpenDoor = null;
-            OnCloseDoor = null;
+            OnOpenDoor -= OpenDoorAnimator;
+            OnCloseDoor -= CloseDoorAnimator;
         }
 
     }

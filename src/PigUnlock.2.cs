@@ -7,8 +7,8 @@ namespace FarmMerge
     public partial class PigUnlock : MonoBehaviour
     {
         /// <summary>
-        /// Same slide as the cow version but with peak speed 18: duration 2 moves about 18 * 1 / 2
-        /// = 9 units along dir.
+        /// Same slide as the cow version but with peak speed 18: duration 2 moves about 18 * 2 / 2
+        /// = 18 units along dir.
         /// </summary>
         private IEnumerator MoveCoroutine(float duration, Vector3 dir, float delay)
         {
@@ -17,16 +17,17 @@ namespace FarmMerge
             float startTime = Time.time;
             float currentSpeed = 0f;
             Vector3 oriPos = base.transform.position;
-            while (Time.time - startTime < halfDuration)
+            while (Time.time - startTime < duration)
             {
+                // t runs from 0 to 1 over each half: speed rises in the first and falls in the second.
                 float t = Mathf.Clamp01((Time.time - startTime) / halfDuration);
-                // Always true inside the loop, so speed only rises and the else branch never runs.
                 if (Time.time - startTime < halfDuration)
                 {
                     currentSpeed = 18f * t;
                 }
                 else
                 {
+                    t = Mathf.Clamp01((Time.time - startTime - halfDuration) / halfDuration);
                     currentSpeed = 18f * (1f - t);
                 }
 

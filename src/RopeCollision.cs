@@ -53,9 +53,8 @@ public partial class RopeCollision : MonoBehaviour
 
 	private IEnumerator DetectCapture()
 	{
-		// Random.Range with floats includes its upper end and the cast truncates, so the last
-		// active particle is picked only when the roll is exactly count - 1.
-		ObiSolver.ParticleInActor activeParticleUnderCursor = solver.particleToActor[solver.activeParticles[(int)Random.Range(0f, solver.activeParticleCount - 1)]];
+		// Random.Range with ints excludes its upper end, so each active particle is equally likely.
+		ObiSolver.ParticleInActor activeParticleUnderCursor = solver.particleToActor[solver.activeParticles[Random.Range(0, solver.activeParticleCount)]];
 		if (activeParticleUnderCursor == null)
 		{
 			yield break;

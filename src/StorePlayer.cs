@@ -42,7 +42,7 @@ namespace FarmMerge
         private void Start()
         {
             CheckCoins();
-            textvalueUpgrade.text = $"{valueVelocity}";
+            textvalueUpgrade.text = $"{valueUpgradeVelocity}";
             textvalueVelocity.text = $"{valueSpeedPlayer}";
             
             StartCoroutine(GameManager.Instance.ColdownNewSpine());

@@ -20,6 +20,10 @@ namespace FarmMerge
 		// Update is called once per frame
 		void Update()
 		{
+			if (startUi)
+			{
+				TargetUi();
+			}
 		}
 		
 		void TargetUi()
@@ -37,8 +41,7 @@ namespace FarmMerge
 				iconUI.SetActive(true);
 				startUi = true;
 				
-				// The icon is turned only on entry; Update is empty, so it does not keep facing a
-				// moving camera.
+				// Turned on entry, then every frame while inside, so it keeps facing a moving camera.
 				TargetUi();
 			}
 		}

@@ -354,9 +354,9 @@ namespace FarmMerge
             if (value <= PlayerPrefs.GetInt("Money"))
             {
                 shadowBuyBootSkin[0].SetActive(true);
-                // saveBoot is kept only in memory, so after a restart LoadBoot falls to the brown
-                // branch whenever a boot is owned.
+                // saveBoot is saved, so after a restart LoadBoot shows the boot bought.
                 saveBoot = 1;
+                PlayerPrefs.SetInt("saveBoot", saveBoot);
                 PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - value);
                 // Both boots share one ownership flag, so buying one lets the other be equipped
                 // free.
@@ -387,6 +387,7 @@ namespace FarmMerge
             {
                 shadowBuyBootSkin[1].SetActive(true);
                 saveBoot = 2;
+                PlayerPrefs.SetInt("saveBoot", saveBoot);
                 PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") - value);
                 PlayerPrefs.SetInt("confirmedBuyBootSkin", 1);
                 
@@ -619,7 +620,11 @@ namespace FarmMerge
             if (PlayerPrefs.GetInt("confirmedBuyHat2") == 1)
             {
                 Rascuno.instance.farmerHat.SetActive(true);
+                Rascuno.instance.magiciansHat.SetActive(false);
+                Rascuno.instance.minersHelmet.SetActive(false);
                 shadowBuyHatSkin[2].SetActive(true);
+                shadowBuyHatSkin[0].SetActive(false);
+                shadowBuyHatSkin[1].SetActive(false);
             }
         }
         public void LoadSkinSupreme()
@@ -678,6 +683,7 @@ namespace FarmMerge
         {
             if (PlayerPrefs.GetInt("confirmedBuyBootSkin") == 1)
             {
+                saveBoot = PlayerPrefs.GetInt("saveBoot");
                 if (saveBoot == 1)
                 {
                     shadowBuyBootSkin[0].SetActive(true);
@@ -761,8 +767,7 @@ namespace FarmMerge
             LoadBoot();
             
             yield return delay;
-            // Loading the farmer hat after LoadHat can leave two hats visible, as this call does
-            // not hide the others.
+            // An owned farmer hat replaces the hat LoadHat showed.
             LoadFarmerHat();
             
             yield return delay;
