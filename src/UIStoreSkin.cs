@@ -617,14 +617,10 @@ namespace FarmMerge
         }
         public void LoadFarmerHat()
         {
+            // Owned, it is equipped as FarmerHat does, which hides the other hats.
             if (PlayerPrefs.GetInt("confirmedBuyHat2") == 1)
             {
-                Rascuno.instance.farmerHat.SetActive(true);
-                Rascuno.instance.magiciansHat.SetActive(false);
-                Rascuno.instance.minersHelmet.SetActive(false);
-                shadowBuyHatSkin[2].SetActive(true);
-                shadowBuyHatSkin[0].SetActive(false);
-                shadowBuyHatSkin[1].SetActive(false);
+                FarmerHat();
             }
         }
         public void LoadSkinSupreme()
