@@ -46,7 +46,7 @@ namespace FarmMerge.Tests
             stick.OnPointerDown(new PointerEventData(null) { position = new Vector2(x, y) });
         }
 
-        // ---------------------------------------------------------------- job 2: walking
+        // ---------------------------------------------------------------- walking
 
         [Fact]
         public void JoystickWalksTheFarmerAndReleaseStopsHim()
@@ -122,7 +122,7 @@ namespace FarmMerge.Tests
             Assert.True(body.transform.position.z > 0f);
         }
 
-        // ---------------------------------------------------------------- job 3: animations
+        // ---------------------------------------------------------------- animations
 
         private Transform Point(string name, float x)
         {
@@ -211,7 +211,7 @@ namespace FarmMerge.Tests
             Assert.True(anim.GetTrigger("dead"));
         }
 
-        // ---------------------------------------------------------------- job 4: auto attack
+        // ---------------------------------------------------------------- auto attack
 
         /// <summary>The farmer with PlayerAttack at the origin and enemies under EnemyManager.</summary>
         private PlayerAttack Arena(bool animations, params Vector3[] enemies)
@@ -311,7 +311,7 @@ namespace FarmMerge.Tests
             Assert.Empty(Engine.Exceptions);
         }
 
-        // ---------------------------------------------------------------- job 5: life
+        // ---------------------------------------------------------------- life
 
         /// <summary>The farmer with LifePlayer (life 1, 0.01 a frame), the game controller and the hit camera.</summary>
         private LifePlayer Life(bool tutorial, bool tutorialLife, out GameObject cam, out CinemachineVirtualCamera vcam)
