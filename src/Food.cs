@@ -35,8 +35,8 @@ namespace FarmMerge
             {
                 if (TryGetComponent(out CollectBacon sriptBacon))
                 {
-                    var color1 = gram.colorOverLifetime;
-                    var color2 = gramSmoke.colorOverLifetime;
+                    var gramColor = gram.colorOverLifetime;
+                    var gramSmokeColor = gramSmoke.colorOverLifetime;
 
                     // Cria uma nova gradiente para a opacidade
                     Gradient gradient = new Gradient();
@@ -48,8 +48,8 @@ namespace FarmMerge
                          );
 
 
-                    color1.color = gradient;
-                    color2.color = gradient;
+                    gramColor.color = gradient;
+                    gramSmokeColor.color = gradient;
 
                     gram.Play();
                     gramSmoke.Play();

@@ -54,15 +54,15 @@ public partial class RopeCollision : MonoBehaviour
 	private IEnumerator DetectCapture()
 	{
 		// Random.Range with ints excludes its upper end, so each active particle is equally likely.
-		ObiSolver.ParticleInActor activeParticleUnderCursor = solver.particleToActor[solver.activeParticles[Random.Range(0, solver.activeParticleCount)]];
-		if (activeParticleUnderCursor == null)
+		ObiSolver.ParticleInActor chosenParticle = solver.particleToActor[solver.activeParticles[Random.Range(0, solver.activeParticleCount)]];
+		if (chosenParticle == null)
 		{
 			yield break;
 		}
 		// One lerp step with a factor of deltaTime * 20, not a full move to the target.
 		cowObject.transform.localPosition = Vector3.Lerp(cowObject.transform.localPosition, GetComponentInParent<ObiParticleAttachment>().transform.localPosition, Time.deltaTime * 20f);
 		yield return new WaitForSeconds(0.5f);
-		ObiActor actor = activeParticleUnderCursor.actor;
+		ObiActor actor = chosenParticle.actor;
 		// A capture counts only when the chosen particle's actor has pin constraints above it.
 		if (actor != null && actor.GetComponentInParent<ObiPinConstraints>() != null)
 		{

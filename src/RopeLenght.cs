@@ -79,10 +79,10 @@ namespace FarmMerge
             // Waits 1.8 s before measuring, so the length is read after the rope has had time to
             // settle.
             yield return new WaitForSeconds(1.8f);
-            float temp = rope.CalculateLength();
-            ropeSizeSum = temp;
-            ropeSizeMax = temp;
-            ropeSizeSave = temp;
+            float measuredLength = rope.CalculateLength();
+            ropeSizeSum = measuredLength;
+            ropeSizeMax = measuredLength;
+            ropeSizeSave = measuredLength;
             OnInitialSize?.Invoke();
         }
 
