@@ -14,10 +14,10 @@ public class TenjinAppLovinIntegration
 			_subscribed_applovin = true;
 		// Every ad format passes its ad info, converted by MaxToTenjinResolver, to the same
 		// callback; the first argument is ignored.
-		MaxSdkCallbacks.Rewarded.OnAdRevenuePaidEvent += ( arg1,  arg2 ) => callback (MaxToTenjinResolver.Convert (arg2));
-		MaxSdkCallbacks.Interstitial.OnAdRevenuePaidEvent += ( arg1,  arg2 ) => callback (MaxToTenjinResolver.Convert (arg2));
-		MaxSdkCallbacks.Banner.OnAdRevenuePaidEvent += ( arg1,  arg2 ) => callback (MaxToTenjinResolver.Convert (arg2));
-		MaxSdkCallbacks.MRec.OnAdRevenuePaidEvent += ( arg1,  arg2 ) => callback (MaxToTenjinResolver.Convert (arg2));
+		MaxSdkCallbacks.Rewarded.OnAdRevenuePaidEvent += ( adUnitId,  adInfo ) => callback (MaxToTenjinResolver.Convert (adInfo));
+		MaxSdkCallbacks.Interstitial.OnAdRevenuePaidEvent += ( adUnitId,  adInfo ) => callback (MaxToTenjinResolver.Convert (adInfo));
+		MaxSdkCallbacks.Banner.OnAdRevenuePaidEvent += ( adUnitId,  adInfo ) => callback (MaxToTenjinResolver.Convert (adInfo));
+		MaxSdkCallbacks.MRec.OnAdRevenuePaidEvent += ( adUnitId,  adInfo ) => callback (MaxToTenjinResolver.Convert (adInfo));
 	}
 }
 public class TenjinHyperBidIntegration
