@@ -9,7 +9,7 @@ namespace FarmMerge
         /// <summary>
         /// Plays the merge sound after delay; min and max are not read.
         /// </summary>
-        private IEnumerator DestroyEnemyCoroutine(int min, int max, float delay)
+        private IEnumerator MergeSoundCoroutine(int min, int max, float delay)
         {
             yield return new WaitForSeconds(delay);
             AudioManager.Instance.MergeAudio();
