@@ -28,9 +28,8 @@ namespace FarmMerge
 			T result = default(T);
 			// A missing or unreadable file and a stored default value both come back as
 			// default(T), so callers cannot tell "never saved" from "saved as zero or null".
-			bool flag = SaveSystem.LoadFromJsonFile<T>(Application.persistentDataPath + "/saves", key + ".Save", out result);
 			T result2;
-			if (flag)
+			if (SaveSystem.LoadFromJsonFile<T>(Application.persistentDataPath + "/saves", key + ".Save", out result))
 			{
 				result2 = result;
 			}
@@ -49,9 +48,8 @@ namespace FarmMerge
 		public static T LoadPig<T>(string key)
 		{
 			T result = default(T);
-			bool flag = SaveSystem.LoadFromJsonFile<T>(Application.persistentDataPath + "/savesPig", key + ".Save", out result);
 			T result2;
-			if (flag)
+			if (SaveSystem.LoadFromJsonFile<T>(Application.persistentDataPath + "/savesPig", key + ".Save", out result))
 			{
 				result2 = result;
 			}
