@@ -20,7 +20,7 @@ namespace FarmMerge
         [SerializeField] float timeSword;
         float nextSowrd;
         Coroutine LookCoroutine;
-        private int i;
+        private int nearestEnemyIndex;
         public bool stopCallSound;
 
         private void Start ()
@@ -46,16 +46,16 @@ namespace FarmMerge
             int nearestIndex = 99;
             float nearestDistanceSqr = Mathf.Infinity;
 
-            for (int TargetPos = 0; TargetPos < checkDistanciaEnemys.Count; TargetPos++)
+            for (int enemyIndex = 0; enemyIndex < checkDistanciaEnemys.Count; enemyIndex++)
             {
                 // Calculate squared distance (avoid square root for performance)
-                float distanceSqr = (checkDistanciaEnemys[TargetPos].transform.position - comparePos).sqrMagnitude;
+                float distanceSqr = (checkDistanciaEnemys[enemyIndex].transform.position - comparePos).sqrMagnitude;
 
                 // Update nearest index if a closer target is found
                 if (distanceSqr < nearestDistanceSqr)
                 {
                     nearestDistanceSqr = distanceSqr;
-                    nearestIndex = TargetPos;
+                    nearestIndex = enemyIndex;
                 }
             }
 
@@ -69,9 +69,9 @@ namespace FarmMerge
                 // Inactive enemies are pruned first, since GetNearVehicleIndex does not skip them.
                 CheckList ();
 
-                i = GetNearVehicleIndex (enemys, transform.position);
+                nearestEnemyIndex = GetNearVehicleIndex (enemys, transform.position);
                 if (enemys.Count > 0)
-                    target = enemys[i].transform;
+                    target = enemys[nearestEnemyIndex].transform;
             }
         }
         public void AddList ()
