@@ -716,9 +716,9 @@ namespace FarmMerge
             }
 
             
-            foreach (var coins1 in valueCoinsEmptyText)
+            foreach (var coinsText in valueCoinsEmptyText)
             {
-                coins1.text = $"{gm.numbCoins}";
+                coinsText.text = $"{gm.numbCoins}";
             }
         }
 
