@@ -28,8 +28,8 @@ namespace FarmMerge
                 notification.LargeIcon = "icon_1";
                 // Random.Range with ints excludes 10800, so the delay is 7200 to 10799 seconds, 2
                 // h to just under 3 h.
-                int value = Random.Range(7200, 10800);
-                DateTime hourNotificatin = DateTime.Now.AddSeconds(value);
+                int delaySeconds = Random.Range(7200, 10800);
+                DateTime hourNotificatin = DateTime.Now.AddSeconds(delaySeconds);
                 // This overrides the "icon_0" set above, so the small icon used is "default".
                 notification.SmallIcon = "default";
                 notification.FireTime = hourNotificatin;

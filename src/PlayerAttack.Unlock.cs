@@ -55,8 +55,8 @@ namespace FarmMerge
                             fAlands.RemoveAt(i);
                         }
                     }
-                    Transform transform = GameController.FindEmptyTransformChildObjectsWithGivenTag(fAlands);
-                    SpwanFoodArena.SpawnFoodItemArena(this.thisObj.transform, transform);
+                    Transform landTransform = GameController.FindEmptyTransformChildObjectsWithGivenTag(fAlands);
+                    SpwanFoodArena.SpawnFoodItemArena(this.thisObj.transform, landTransform);
                 }
                 yield break;
             }
@@ -88,8 +88,8 @@ namespace FarmMerge
                         fAlands.RemoveAt(i);
                     }
                 }
-                Transform transform = GameController.FindEmptyTransformChildObjectsWithGivenTag(fAlands);
-                SpwanFoodArena.SpawnFoodItemArena(this.thisObj.transform, transform);
+                Transform landTransform = GameController.FindEmptyTransformChildObjectsWithGivenTag(fAlands);
+                SpwanFoodArena.SpawnFoodItemArena(this.thisObj.transform, landTransform);
             }
         }
     }
