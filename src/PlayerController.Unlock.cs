@@ -48,17 +48,17 @@ namespace FarmMerge
                         SpwanFoodArena.SpawnFoodItemArena(this.thisObj.transform, this.pickPoint.transform);
                         yield break;
                     }
-                    List<GameObject> fAlands = new List<GameObject>();
-                    GameController.FindChildObjectsWithGivenTag(base.gameObject, "emptyLand", ref fAlands);
+                    List<GameObject> emptyLands = new List<GameObject>();
+                    GameController.FindChildObjectsWithGivenTag(base.gameObject, "emptyLand", ref emptyLands);
                     // Walks backwards so RemoveAt does not skip the next entry.
-                    for (int i = fAlands.Count - 1; i >= 0; i--)
+                    for (int i = emptyLands.Count - 1; i >= 0; i--)
                     {
-                        if (!fAlands[i].GetComponent<SpriteRenderer>())
+                        if (!emptyLands[i].GetComponent<SpriteRenderer>())
                         {
-                            fAlands.RemoveAt(i);
+                            emptyLands.RemoveAt(i);
                         }
                     }
-                    Transform landTransform = GameController.FindEmptyTransformChildObjectsWithGivenTag(fAlands);
+                    Transform landTransform = GameController.FindEmptyTransformChildObjectsWithGivenTag(emptyLands);
                     SpwanFoodArena.SpawnFoodItemArena(this.thisObj.transform, landTransform);
                     yield break;
                 }
@@ -83,16 +83,16 @@ namespace FarmMerge
                         SpwanFoodArena.SpawnFoodItemArena(this.thisObj.transform, this.pickPoint.transform);
                         yield break;
                     }
-                    List<GameObject> fAlands = new List<GameObject>();
-                    GameController.FindChildObjectsWithGivenTag(base.gameObject, "emptyLand", ref fAlands);
-                    for (int i = fAlands.Count - 1; i >= 0; i--)
+                    List<GameObject> emptyLands = new List<GameObject>();
+                    GameController.FindChildObjectsWithGivenTag(base.gameObject, "emptyLand", ref emptyLands);
+                    for (int i = emptyLands.Count - 1; i >= 0; i--)
                     {
-                        if (!fAlands[i].GetComponent<SpriteRenderer>())
+                        if (!emptyLands[i].GetComponent<SpriteRenderer>())
                         {
-                            fAlands.RemoveAt(i);
+                            emptyLands.RemoveAt(i);
                         }
                     }
-                    Transform landTransform = GameController.FindEmptyTransformChildObjectsWithGivenTag(fAlands);
+                    Transform landTransform = GameController.FindEmptyTransformChildObjectsWithGivenTag(emptyLands);
                     SpwanFoodArena.SpawnFoodItemArena(this.thisObj.transform, landTransform);
                     yield break;
                 }
@@ -107,16 +107,16 @@ namespace FarmMerge
                     SpwanFoodArena.SpawnFoodItemArena(base.transform, this.pickPoint.transform);
                     yield break;
                 }
-                List<GameObject> fAlands = new List<GameObject>();
-                GameController.FindChildObjectsWithGivenTag(base.gameObject, "emptyLand", ref fAlands);
-                for (int i = fAlands.Count - 1; i >= 0; i--)
+                List<GameObject> emptyLands = new List<GameObject>();
+                GameController.FindChildObjectsWithGivenTag(base.gameObject, "emptyLand", ref emptyLands);
+                for (int i = emptyLands.Count - 1; i >= 0; i--)
                 {
-                    if (!fAlands[i].GetComponent<SpriteRenderer>())
+                    if (!emptyLands[i].GetComponent<SpriteRenderer>())
                     {
-                        fAlands.RemoveAt(i);
+                        emptyLands.RemoveAt(i);
                     }
                 }
-                Transform landTransform = GameController.FindEmptyTransformChildObjectsWithGivenTag(fAlands);
+                Transform landTransform = GameController.FindEmptyTransformChildObjectsWithGivenTag(emptyLands);
                 SpwanFoodArena.SpawnFoodItemArena(base.transform, landTransform);
                 yield break;
             }
