@@ -22,7 +22,7 @@ namespace FarmMerge
             float halfDuration = 0.5f * duration;
             float startTime = Time.time;
             float currentSpeed = 0f;
-            Vector2 oriPos = base.transform.localPosition;
+            Vector2 localPos = base.transform.localPosition;
             while (Time.time - startTime < halfDuration)
             {
                 float t = Mathf.Clamp01((Time.time - startTime) / halfDuration);
@@ -36,8 +36,8 @@ namespace FarmMerge
                     currentSpeed = 2000f * (1f - t);
                 }
 
-                oriPos += dir * currentSpeed * Time.deltaTime;
-                base.transform.localPosition = oriPos;
+                localPos += dir * currentSpeed * Time.deltaTime;
+                base.transform.localPosition = localPos;
                 yield return null;
             }
             if (ani != null)

@@ -273,8 +273,8 @@ namespace FarmMerge
                 // VelocityChange applies the offset straight away, ignoring mass. For example, a
                 // gap of 5 units times 0.02 adds 0.1 units per second each physics step.
                 rb.AddForce(moveDiff * mouseDragPhysicsSpeed, ForceMode.VelocityChange);
-                Vector3 velocity = new Vector3(rb.velocity.x, 0, rb.velocity.z);
-                Debug.LogWarning(velocity);
+                Vector3 horizontalVelocity = new Vector3(rb.velocity.x, 0, rb.velocity.z);
+                Debug.LogWarning(horizontalVelocity);
                 clickedObject.transform.parent.parent.GetComponent<TapToMerge>().velocity = rb.velocity;
                 myPredict.transform.position = new Vector3(0, 0, 0);
                 // Waiting for the fixed update makes force be added once per physics step, not
