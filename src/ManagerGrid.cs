@@ -135,8 +135,7 @@ namespace FarmMerge
 
                     // The component is looked up on the player, but the flag is set on the
                     // serialized dl, which must be assigned.
-                    DesativeLocked desativor = other.gameObject.GetComponent<DesativeLocked>();
-                    if (desativor != null)
+                    if (other.gameObject.GetComponent<DesativeLocked>() != null)
                     {
                         dl.saveTutorial = 1;
                     }
