@@ -13,16 +13,16 @@ namespace FarmMerge
             yield return new WaitForSecondsRealtime(3f);
             // Expects the plate's first child to have at least three children, with the third
             // holding the ParticleSystem.
-            ParticleSystem minCow = plate.transform.GetChild(0).transform.GetChild(2).transform.GetComponent<ParticleSystem>();
-            ParticleSystem.MainModule old = minCow.main;
+            ParticleSystem plateParticles = plate.transform.GetChild(0).transform.GetChild(2).transform.GetComponent<ParticleSystem>();
+            ParticleSystem.MainModule old = plateParticles.main;
             // MainModule is a handle, so setting fields on a copy still changes the system.
             old.duration = 0.83f;
-            ParticleSystem.MainModule main = minCow.main;
+            ParticleSystem.MainModule main = plateParticles.main;
             main.loop = false;
-            minCow.Play(true);
+            plateParticles.Play(true);
             // With loop off it stops after about 0.83 s plus particle lifetime, then the arrow is
             // removed 0.2 s later.
-            while (minCow.isPlaying)
+            while (plateParticles.isPlaying)
             {
                 yield return null;
             }

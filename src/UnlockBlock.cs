@@ -14,11 +14,11 @@ public class UnlockBlock : MonoBehaviour
 		{
 			return;
 		}
-		// num is -1 when the first child has no children, and then nothing is turned on.
-		int num = collision.transform.GetChild(0).childCount - 1;
+		// lastIndex is -1 when the first child has no children, and then nothing is turned on.
+		int lastIndex = collision.transform.GetChild(0).childCount - 1;
 		for (int i = 0; i < gameObject.GetComponent<ItensAtiveBlock>().property.Length; i++)
 		{
-			if (i <= num)
+			if (i <= lastIndex)
 			{
 				gameObject.GetComponent<ItensAtiveBlock>().property[i].SetActive(value: true);
 			}
