@@ -14,7 +14,7 @@ namespace FarmMerge
         [SerializeField] private GameObject objectSpwan;
         [SerializeField] private Transform positionSpwan;
         [SerializeField] private Animator anim;
-        GameObject var;
+        GameObject spawnedFood;
         private bool stopSpwan;
         public bool stopGrowth;
         public bool isPlayer;
@@ -77,14 +77,14 @@ namespace FarmMerge
             // spawn point.
             if (!stopSpwan)
             {
-                var = Instantiate(objectSpwan);
-                var.tag = "Untagged";
-                var.layer = LayerMask.NameToLayer("Default");
+                spawnedFood = Instantiate(objectSpwan);
+                spawnedFood.tag = "Untagged";
+                spawnedFood.layer = LayerMask.NameToLayer("Default");
                 stopSpwan = true;
-                var.transform.SetParent(transform.parent);
+                spawnedFood.transform.SetParent(transform.parent);
             }
 
-            var.transform.position = positionSpwan.transform.position;
+            spawnedFood.transform.position = positionSpwan.transform.position;
         }
 
         #region Events
