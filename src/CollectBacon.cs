@@ -88,31 +88,31 @@ namespace FarmMerge
 
         private void LerpMilk()
         {
-            GameObject closesMilk = null;
+            GameObject closestBacon = null;
             float closestDistance = Mathf.Infinity;
-            foreach (GameObject milk in baconObject)
+            foreach (GameObject bacon in baconObject)
             {
                 // Items that already carry a LerpMilk or LerpBacon, or that are being held, are
                 // not counted as candidates for the nearest item.
-                if (!milk.GetComponent<LerpMilk>() && !milk.GetComponent<LerpBacon>() && !milk.GetComponent<TapToMerge>().active)
+                if (!bacon.GetComponent<LerpMilk>() && !bacon.GetComponent<LerpBacon>() && !bacon.GetComponent<TapToMerge>().active)
                 {
-                    float distance = Vector3.Distance(player.transform.position, milk.transform.position);
+                    float distance = Vector3.Distance(player.transform.position, bacon.transform.position);
                     if (distance < closestDistance)
                     {
                         closestDistance = distance;
-                        closesMilk = milk;
+                        closestBacon = bacon;
                     }
                 }
             }
             // The arrow is only retargeted while the milk arrow is hidden and the milk collector
             // is not yet active.
-            if (closesMilk != null && !arrowMilk.gameObject.activeSelf && !closesMilk.GetComponent<LerpMilk>() && !closesMilk.GetComponent<TapToMerge>().active && stopArrowMilk != 6 && !CollectMilk.ativeCollect)
+            if (closestBacon != null && !arrowMilk.gameObject.activeSelf && !closestBacon.GetComponent<LerpMilk>() && !closestBacon.GetComponent<TapToMerge>().active && stopArrowMilk != 6 && !CollectMilk.ativeCollect)
             {
-                if (!closesMilk.GetComponent<TapToMerge>().outCorral)
+                if (!closestBacon.GetComponent<TapToMerge>().outCorral)
                 {
-                    closesMilk.GetComponent<TapToMerge>().fall = true;
-                    closesMilk.GetComponent<CollectBacon>().enabled = true;
-                    ArrowManager.Instance.DestinyArrow(closesMilk.transform.position, 1);
+                    closestBacon.GetComponent<TapToMerge>().fall = true;
+                    closestBacon.GetComponent<CollectBacon>().enabled = true;
+                    ArrowManager.Instance.DestinyArrow(closestBacon.transform.position, 1);
                     Debug.LogWarning("Brother");
                 }
 
@@ -166,12 +166,12 @@ namespace FarmMerge
         {
             if (other.CompareTag("Grab"))
             {
-                foreach (GameObject milk in baconObject)
+                foreach (GameObject bacon in baconObject)
                 {
-                    if (!milk.GetComponent<TapToMerge>().active)
+                    if (!bacon.GetComponent<TapToMerge>().active)
                     {
-                        milk.GetComponent<TapToMerge>().fall = false;
-                        milk.GetComponent<CollectBacon>().enabled = false;
+                        bacon.GetComponent<TapToMerge>().fall = false;
+                        bacon.GetComponent<CollectBacon>().enabled = false;
                         ArrowManager.Instance.offArrow = true;
                     }
                 }
