@@ -249,9 +249,9 @@ namespace FarmMerge
             }
 
             
-            foreach (var coins1 in valueCoinsEmptyText)
+            foreach (var coinsText in valueCoinsEmptyText)
             {
-                coins1.text = $"{GameManager.Instance.numbCoins}";
+                coinsText.text = $"{GameManager.Instance.numbCoins}";
             }
         }
 
