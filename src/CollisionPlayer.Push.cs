@@ -22,7 +22,7 @@ namespace FarmMerge
             float halfDuration = 0.5f * duration;
             float startTime = Time.time;
             float currentSpeed = 0f;
-            Vector2 localPos = base.transform.localPosition;
+            Vector2 localPosition = base.transform.localPosition;
             while (Time.time - startTime < halfDuration)
             {
                 float t = Mathf.Clamp01((Time.time - startTime) / halfDuration);
@@ -36,8 +36,8 @@ namespace FarmMerge
                     currentSpeed = 2000f * (1f - t);
                 }
 
-                localPos += dir * currentSpeed * Time.deltaTime;
-                base.transform.localPosition = localPos;
+                localPosition += dir * currentSpeed * Time.deltaTime;
+                base.transform.localPosition = localPosition;
                 yield return null;
             }
             if (ani != null)

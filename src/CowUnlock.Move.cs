@@ -17,7 +17,7 @@ namespace FarmMerge
             float halfDuration = 0.5f * duration;
             float startTime = Time.time;
             float currentSpeed = 0f;
-            Vector3 oriPos = base.transform.position;
+            Vector3 position = base.transform.position;
             while (Time.time - startTime < duration)
             {
                 float t = Mathf.Clamp01((Time.time - startTime) / halfDuration);
@@ -33,8 +33,8 @@ namespace FarmMerge
 
                 // Speed scales by frame time, so distance is about 15 * duration / 2; duration 2
                 // gives about 15 units.
-                oriPos += dir * currentSpeed * Time.deltaTime;
-                base.transform.position = oriPos;
+                position += dir * currentSpeed * Time.deltaTime;
+                base.transform.position = position;
                 yield return null;
             }
         }

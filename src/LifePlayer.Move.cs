@@ -15,7 +15,7 @@ namespace FarmMerge
             float halfDuration = 0.5f * duration;
             float startTime = Time.time;
             float currentSpeed = 0f;
-            Vector3 oriPos = base.transform.position;
+            Vector3 position = base.transform.position;
             while (Time.time - startTime < halfDuration)
             {
                 float t = Mathf.Clamp01((Time.time - startTime) / halfDuration);
@@ -28,8 +28,8 @@ namespace FarmMerge
                     currentSpeed = 18f * (1f - t);
                 }
 
-                oriPos += dir * currentSpeed * Time.deltaTime;
-                base.transform.position = oriPos;
+                position += dir * currentSpeed * Time.deltaTime;
+                base.transform.position = position;
                 yield return null;
             }
         }

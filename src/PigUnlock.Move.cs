@@ -16,7 +16,7 @@ namespace FarmMerge
             float halfDuration = 0.5f * duration;
             float startTime = Time.time;
             float currentSpeed = 0f;
-            Vector3 oriPos = base.transform.position;
+            Vector3 position = base.transform.position;
             while (Time.time - startTime < duration)
             {
                 // t runs from 0 to 1 over each half: speed rises in the first and falls in the second.
@@ -31,8 +31,8 @@ namespace FarmMerge
                     currentSpeed = 18f * (1f - t);
                 }
 
-                oriPos += dir * currentSpeed * Time.deltaTime;
-                base.transform.position = oriPos;
+                position += dir * currentSpeed * Time.deltaTime;
+                base.transform.position = position;
                 yield return null;
             }
         }
