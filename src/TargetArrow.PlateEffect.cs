@@ -14,10 +14,9 @@ namespace FarmMerge
             // Expects the plate's first child to have at least three children, with the third
             // holding the ParticleSystem.
             ParticleSystem plateParticles = plate.transform.GetChild(0).transform.GetChild(2).transform.GetComponent<ParticleSystem>();
-            ParticleSystem.MainModule old = plateParticles.main;
-            // MainModule is a handle, so setting fields on a copy still changes the system.
-            old.duration = 0.83f;
             ParticleSystem.MainModule main = plateParticles.main;
+            // MainModule is a handle, so setting its fields changes the system.
+            main.duration = 0.83f;
             main.loop = false;
             plateParticles.Play(true);
             // With loop off it stops after about 0.83 s plus particle lifetime, then the arrow is
