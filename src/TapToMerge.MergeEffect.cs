@@ -10,7 +10,7 @@ namespace FarmMerge
         /// After delay, the listed max values spawn the unlock effect and add one second before the
         /// merge sound.
         /// </summary>
-        private IEnumerator DestroyEnemyCoroutine(int min, int max, float delay)
+        private IEnumerator MergeCoroutine(int min, int max, float delay)
         {
             yield return new WaitForSeconds(delay);
             if (max == 10007 || max == 10008 || max == 10009 || max == 10041 || max == 10046)
