@@ -28,16 +28,14 @@ namespace FarmMerge
 			T result = default(T);
 			// A missing or unreadable file and a stored default value both come back as
 			// default(T), so callers cannot tell "never saved" from "saved as zero or null".
-			T result2;
 			if (SaveSystem.LoadFromJsonFile<T>(Application.persistentDataPath + "/saves", key + ".Save", out result))
 			{
-				result2 = result;
+				return result;
 			}
 			else
 			{
-				result2 = default(T);
+				return default(T);
 			}
-			return result2;
 		}
 
 		/// <summary>
@@ -48,16 +46,14 @@ namespace FarmMerge
 		public static T LoadPig<T>(string key)
 		{
 			T result = default(T);
-			T result2;
 			if (SaveSystem.LoadFromJsonFile<T>(Application.persistentDataPath + "/savesPig", key + ".Save", out result))
 			{
-				result2 = result;
+				return result;
 			}
 			else
 			{
-				result2 = default(T);
+				return default(T);
 			}
-			return result2;
 		}
 
 		/// <summary>
