@@ -37,7 +37,7 @@ namespace FarmMerge
             Attack ();
         }
 
-        public int GetNearVehicleIndex (List<EnemyController> checkDistanciaEnemys, Vector3 comparePos)
+        public int GetNearEnemyIndex (List<EnemyController> checkDistanciaEnemys, Vector3 comparePos)
         {
             // 99 means no target; callers must check the count before indexing with it.
             if (checkDistanciaEnemys.Count == 0)
@@ -66,10 +66,10 @@ namespace FarmMerge
         {
             if (enemys.Count > 0)
             {
-                // Inactive enemies are pruned first, since GetNearVehicleIndex does not skip them.
+                // Inactive enemies are pruned first, since GetNearEnemyIndex does not skip them.
                 CheckList ();
 
-                nearestEnemyIndex = GetNearVehicleIndex (enemys, transform.position);
+                nearestEnemyIndex = GetNearEnemyIndex (enemys, transform.position);
                 if (enemys.Count > 0)
                     target = enemys[nearestEnemyIndex].transform;
             }
